@@ -9,6 +9,7 @@ using Ionic.Zip;
 using Microsoft.Office.Interop.Access.Dao;
 using System.Security.Cryptography;
 using System.Management;
+using TellaRix;
 
 
 /// <summary>
@@ -271,7 +272,7 @@ public class DataLayer : DBConnection
         StoredProcedures.Clear();
         StoredProcedures.Add(Globals.StoredProcedures.GetMaxDocumentID);
 
-        return Convert.ToInt64(RunCommand(StoredProcedures, null, false, ResultType.RowAffected));
+        return Convert.ToInt64(RunCommand(StoredProcedures, null, false, ResultType.InQuery));
     }
 
 
@@ -670,17 +671,17 @@ public class DataLayer : DBConnection
     {
         try
         {
-            if (!Directory.Exists(Path.Remove(Path.IndexOf('\\'))))
+            if (!Directory.Exists(System.IO.Path.GetPathRoot(Path)))
             {
                 MessageBox.Show("لطفا مسیر پشتیبان گیری را در قسمت تنظیمات وارد کنید");
                 return false;
             }
-            if (!Directory.Exists(Path.Remove(Path.LastIndexOf('\\'))))
-                Directory.CreateDirectory(Path.Remove(Path.LastIndexOf('\\')));
+            if (!Directory.Exists(System.IO.Path.GetDirectoryName(Path)))
+                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path));
             using (ZipFile zip = new ZipFile(Path))
             {
                 zip.Password = "BACKUP_ARCHIVE_PASSWORD";
-                zip.UpdateFile(Application.StartupPath + @"\TaavoniCyleria.accdb", string.Empty);
+                zip.UpdateFile(System.IO.Path.Combine(Application.StartupPath, "TaavoniCyleria.accdb"), string.Empty);
                 zip.Save();
             }
             if (ShowMessage)
@@ -702,7 +703,7 @@ public class DataLayer : DBConnection
             {
                 ClearConnections();
                 zip.Password = "BACKUP_ARCHIVE_PASSWORD";
-                string ExtractDir = Application.StartupPath + @"\";
+                string ExtractDir = Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
                 string ExtractRoot = System.IO.Path.GetFullPath(ExtractDir);
                 if (!ExtractRoot.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     ExtractRoot += System.IO.Path.DirectorySeparatorChar;
@@ -712,9 +713,9 @@ public class DataLayer : DBConnection
                     if (!Target.StartsWith(ExtractRoot, StringComparison.OrdinalIgnoreCase))
                         throw new IOException(e.FileName);
                 }
-                File.Delete(Application.StartupPath + @"\TaavoniCyleria.accdb");
+                File.Delete(System.IO.Path.Combine(Application.StartupPath, "TaavoniCyleria.accdb"));
                 foreach (ZipEntry e in zip)
-                    e.ExtractWithPassword(ExtractDir, zip.ExtractExistingFile, zip.Password);
+                    e.ExtractWithPassword(ExtractDir, zip.ExtractExistingFile, "BACKUP_ARCHIVE_PASSWORD");
             }
             if (ShowMessage)
                 MessageBox.Show("نسخه پشتیبان با موفقیت بازگردانی شد");
@@ -740,7 +741,7 @@ public class DataLayer : DBConnection
     {
         ClearConnections();    //Clear connections to be able to compact DB
         DBEngine dbe = new DBEngine();
-        string OldDBPath = Application.StartupPath + @"\TaavoniCyleria.accdb";
+        string OldDBPath = Path.Combine(Application.StartupPath, "TaavoniCyleria.accdb");
         string NewDBPath = @"C:\TaavoniCyleria.accdb";
         File.Delete(NewDBPath);
         try

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+namespace TellaRix
+{
 /// <summary>
 /// TextBox that filters keystrokes by TextMode. In Price mode it shows thousands separators but
 /// exposes digits only through Text.
@@ -94,4 +96,5 @@ public class MyTextBox : System.Windows.Forms.TextBox
         if (_TextMode == TextKind.Price)
             Text = Text;
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace TellaRix
+{
 /// <summary>
 /// Input modes for MyTextBox; Price, Integer and Decimal accept only digits, and Decimal also
 /// accepts one point.
@@ -8,4 +10,5 @@ public enum TextKind
     Integer = 1,
     Decimal = 2,
     Text = 3
+}
 }

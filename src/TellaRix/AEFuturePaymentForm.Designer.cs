@@ -46,7 +46,7 @@ namespace TellaRix
             // 
             this.DateTxt.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.DateTxt.Location = new System.Drawing.Point(52, 67);
-            this.DateTxt.Mask = "1300/00/00";
+            this.DateTxt.Mask = "0000/00/00";
             this.DateTxt.Name = "DateTxt";
             this.DateTxt.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.DateTxt.Size = new System.Drawing.Size(160, 21);

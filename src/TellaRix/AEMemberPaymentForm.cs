@@ -178,7 +178,7 @@ namespace TellaRix
             // 
             this.DateTxt.Font = new Font("Tahoma", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(178)));
             this.DateTxt.Location = new Point(52, 96);
-            this.DateTxt.Mask = "1300/00/00";
+            this.DateTxt.Mask = "0000/00/00";
             this.DateTxt.Name = "DateTxt";
             this.DateTxt.RightToLeft = RightToLeft.Yes;
             this.DateTxt.Size = new Size(213, 21);

@@ -53,7 +53,7 @@ namespace TellaRix
                 if (DayString.Length == 1)
                     DayString = "0" + DayString;
 
-                // Month and day are zero-padded so the digits line up with the "1300/00/00" mask,
+                // Month and day are zero-padded so the digits line up with the "0000/00/00" mask,
                 // e.g. year 1402, month 3, day 7 gives "14020307".
                 DateTxt.Text = PCalendar.GetYear(DateTime.Now) + MonthString + DayString;
             }
@@ -159,7 +159,7 @@ namespace TellaRix
             // 
             this.DateTxt.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.DateTxt.Location = new System.Drawing.Point(52, 67);
-            this.DateTxt.Mask = "1300/00/00";
+            this.DateTxt.Mask = "0000/00/00";
             this.DateTxt.Name = "DateTxt";
             this.DateTxt.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.DateTxt.Size = new System.Drawing.Size(160, 21);

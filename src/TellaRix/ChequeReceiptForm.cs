@@ -551,7 +551,7 @@ namespace TellaRix
             this.EndDateTxt.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.EndDateTxt.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.EndDateTxt.Location = new System.Drawing.Point(109, 10);
-            this.EndDateTxt.Mask = "1300/00/00";
+            this.EndDateTxt.Mask = "0000/00/00";
             this.EndDateTxt.Name = "EndDateTxt";
             this.EndDateTxt.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.EndDateTxt.Size = new System.Drawing.Size(71, 21);
@@ -598,7 +598,7 @@ namespace TellaRix
             this.StartDateTxt.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.StartDateTxt.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.StartDateTxt.Location = new System.Drawing.Point(207, 10);
-            this.StartDateTxt.Mask = "1300/00/00";
+            this.StartDateTxt.Mask = "0000/00/00";
             this.StartDateTxt.Name = "StartDateTxt";
             this.StartDateTxt.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.StartDateTxt.Size = new System.Drawing.Size(71, 21);

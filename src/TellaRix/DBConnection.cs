@@ -24,7 +24,7 @@ namespace TellaRix
         protected DBConnection()
         {
             // The database file is looked up in the folder the executable started from.
-            ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + Application.StartupPath + "\\TaavoniCyleria.accdb; Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER;  OLE DB Services=-1;";
+            ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + System.IO.Path.Combine(Application.StartupPath, "TaavoniCyleria.accdb") + "; Jet OLEDB:Database Password=DB_PASSWORD_PLACEHOLDER;  OLE DB Services=-1;";
         }
 
         #endregion constructors

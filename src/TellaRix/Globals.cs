@@ -161,7 +161,7 @@ namespace TellaRix
             // Reports whether a single 32-byte ping gets a reply within one second. Any exception,
             // such as no network, counts as offline.
             Ping pingSender = new Ping();
-            string address = "4.2.2.4";
+            string address = TellaRix.Properties.Settings.Default.PingAddress;
             byte[] buffer = new byte[32];
             int timeout = 1000;
             PingOptions pingOptions = new PingOptions();
@@ -188,11 +188,11 @@ namespace TellaRix
 
             int Status = 0;
             string Result = "";
-            com.kavenegar.api.v1 SMSProvider = new com.kavenegar.api.v1();
+            com.kavenegar.api.KavenegarSoapClient SMSProvider = new com.kavenegar.api.KavenegarSoapClient();
 
             try
             {
-                IDs = SMSProvider.SendSimpleByApikey(APIKey, SenderPhoneNumber, Message, MobileNums, 0, 1, out Status, out Result);
+                IDs = SMSProvider.SendSimpleByApikey(APIKey, SenderPhoneNumber, Message, MobileNums, 0, 1, ref Status, ref Result);
                 // The provider signals success with status 200; any other status returns false
                 // without a message.
                 if (Status == 200)
@@ -217,10 +217,10 @@ namespace TellaRix
             string Result = "";
             try
             {
-                com.kavenegar.api.v1 SMSProvider = new com.kavenegar.api.v1();
+                com.kavenegar.api.KavenegarSoapClient SMSProvider = new com.kavenegar.api.KavenegarSoapClient();
                 // Remaining is set from the call even when the status is not 200; in that case
                 // Message holds the provider's result text.
-                Remaining = SMSProvider.RemainCreditByApiKey(APIKey, out Status, out Result);
+                Remaining = SMSProvider.RemainCreditByApiKey(APIKey, ref Status, ref Result);
                 if (Status == 200)
                     return true;
                 else
@@ -270,10 +270,10 @@ namespace TellaRix
             string Result = "";
             try
             {
-                com.kavenegar.api.v1 SMSProvider = new com.kavenegar.api.v1();
+                com.kavenegar.api.KavenegarSoapClient SMSProvider = new com.kavenegar.api.KavenegarSoapClient();
                 // Status is replaced by the provider's array, one code per entry of IDs, to be
                 // read through SMSStatus.
-                Status = SMSProvider.GetStatusByApikey(APIKey, IDs, out ResultStatus, out Result);
+                Status = SMSProvider.GetStatusByApikey(APIKey, IDs, ref ResultStatus, ref Result);
                 if (ResultStatus == 200)
                     return true;
                 else

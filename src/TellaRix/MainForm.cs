@@ -42,7 +42,7 @@ namespace TellaRix
             // The backup name is built from the configured path and the date, with '/' and ':'
             // replaced because neither may appear in a file name. For example, 1392/05/14 12:30
             // becomes 1392-05-14 12 30.bak.
-            string fileName = Properties.Settings.Default["BackUpPath"].ToString() + @"\" + Globals.GetPDate(DateTime.Now, true).Replace('/', '-').Replace(':', ' ') + ".bak";
+            string fileName = System.IO.Path.Combine(Properties.Settings.Default["BackUpPath"].ToString(), Globals.GetPDate(DateTime.Now, true).Replace('/', '-').Replace(':', ' ') + ".bak");
             // Asking takes priority, so BackUpOnExit only applies when AskForBackUpOnExit is off.
             if (AskForBackup)
             {

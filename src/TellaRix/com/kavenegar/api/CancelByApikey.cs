@@ -83,4 +83,179 @@ namespace TellaRix.com.kavenegar.api {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
     public delegate void SendSimpleByLoginInfoCompletedEventHandler(object sender, SendSimpleByLoginInfoCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.kavenegar.com/")]
+    public partial class ApiProvincies {
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.kavenegar.com/")]
+    public partial class ApiCities {
+    }
+
+    /// <remarks/>
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.kavenegar.com/")]
+    public partial class ApiReceive {
+    }
+
+    /// <remarks/>
+    public partial class CancelByApikeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal CancelByApikeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class CancelByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal CancelByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class CityInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal CityInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class GetStatusByApikeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal GetStatusByApikeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class GetStatusByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal GetStatusByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class ProvinceInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal ProvinceInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class ReceiveByApikeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal ReceiveByApikeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class ReceiveByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal ReceiveByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class RemainCreditByApiKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal RemainCreditByApiKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class RemainCreditByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal RemainCreditByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendArrayByApikeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendArrayByApikeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendArrayByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendArrayByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendRandomBulkByApiKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendRandomBulkByApiKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendSequentialBulkByApiKeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendSequentialBulkByApiKeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendSimpleByApikeyCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendSimpleByApikeyCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    /// <remarks/>
+    public partial class SendSimpleByLoginInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+
+        internal SendSimpleByLoginInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
 }

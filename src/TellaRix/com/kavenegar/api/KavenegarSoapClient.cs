@@ -51,7 +51,7 @@ namespace TellaRix.com.kavenegar.api {
         
         /// <remarks/>
         public KavenegarSoapClient() {
-            this.Url = global::TellaRix.Properties.Settings.Default.SelteNix_com_kavenegar_api_v1;
+            this.Url = global::TellaRix.Properties.Settings.Default.Bonyad_Cyleria_com_kavenegar_api_v1;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -1,0 +1,10 @@
+using System.Data;
+
+namespace TellaRix
+{
+    public class AERoleForm : MyForm
+    {
+        public AERoleForm() { }
+        public AERoleForm(DataRow Row) { }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TellaRix
+{
+    public class AccountForm : MyForm
+    {
+    }
+}
