@@ -1,0 +1,334 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
+using Xunit;
+
+namespace TellaRix.Tests
+{
+    /// <summary>
+    /// The members screen as MainForm opens it (an MDI child), driven through its handlers and
+    /// the dialogs it opens, on a fresh database with one project of two payment terms and one
+    /// bank account.
+    /// </summary>
+    public class MemberTests : IDisposable
+    {
+        private readonly Form Parent = new Form { IsMdiContainer = true };
+        private readonly int Project;
+        private MemberForm Members;
+
+        public MemberTests()
+        {
+            TestDb.Fresh();
+            Project = DataLayer.Instance.InsertProject("پروژه یک");
+            DataLayer.Instance.InsertProjectPaymentsTerm(Project, "1404/01/15", 50000000);
+            DataLayer.Instance.InsertProjectPaymentsTerm(Project, "1404/07/15", 70000000);
+            DataLayer.Instance.InsertAccount("1234", "ملت", 0, "تعاونی", "1404/01/01");
+            Globals.MainMDIForm = Parent;
+            Globals.AddToTaskBarDelegate = b => { };
+            Parent.Show();
+        }
+
+        public void Dispose()
+        {
+            Dialogs.OnForm = null;
+            Parent.Dispose();
+            Settings.Reload();
+        }
+
+        #region helpers
+        /// <summary>The program's settings (its Settings class is internal).</summary>
+        private static readonly ApplicationSettingsBase Settings = (ApplicationSettingsBase)typeof(MemberForm).Assembly
+            .GetType("TellaRix.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        private void Open()
+        {
+            Members = new MemberForm { MdiParent = Parent };
+            Members.Show();
+        }
+
+        private static T F<T>(object form, string name) { return Dialogs.Field<T>(form, name); }
+        private DataGridView Grid(string name) { return F<DataGridView>(Members, name); }
+        private DataTable Table(string grid) { return (DataTable)Grid(grid).DataSource; }
+
+        private static void Pick(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
+        private void PickMember(string fname)
+        {
+            DataGridView grid = Grid("MemberGrid");
+            Pick(grid, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Name"].Value.ToString().Contains(fname)).Index);
+        }
+
+        private void PickPayment(string receipt)
+        {
+            DataGridView grid = Grid("PaymentGrid");
+            Pick(grid, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ReceiptNumber"].Value.ToString() == receipt).Index);
+        }
+
+        /// <summary>Clicks a command of the screen; each dialog it opens goes to onForm.</summary>
+        private void Do(string handler, Action<Form> onForm)
+        {
+            Dialogs.OnForm = onForm;
+            Dialogs.Click(Members, handler);
+            Dialogs.OnForm = null;
+        }
+
+        private void AddMember(string fname, string lname, string birth = "13600101")
+        {
+            Do("NewMemberCmd_Click", f =>
+            {
+                F<MyTextBox>(f, "FNameTxt").Text = fname;
+                F<MyTextBox>(f, "LNameTxt").Text = lname;
+                F<MyMaskedTextBox>(f, "BirthDateTxt").Text = birth;
+                F<MyTextBox>(f, "MobileTxt").Text = "09120000000";
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+        }
+
+        /// <summary>A file in the project for the selected member.</summary>
+        private void AddFile(string register)
+        {
+            Do("NewDocumentCmd_Click", f =>
+            {
+                F<MyTextBox>(f, "RegTxt").Text = register;
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+        }
+
+        private void AddPayment(string receipt, long amount, bool cheque)
+        {
+            Do("NewPaymentCmd_Click", f =>
+            {
+                F<MyTextBox>(f, "ReceiptNumberTxt").Text = receipt;
+                F<MyTextBox>(f, "AmountTxt").Text = amount.ToString();
+                F<CheckBox>(f, "ChequeCHB").Checked = cheque;
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+        }
+
+        /// <summary>A member with one file, selected.</summary>
+        private void MemberWithFile(string fname = "علی")
+        {
+            AddMember(fname, "رضایی");
+            PickMember(fname);
+            AddFile("101");
+        }
+
+        private DataRow Payment(string receipt)
+        {
+            return Table("PaymentGrid").AsEnumerable().Single(r => r[Globals.Payment.ReceiptNumber.ToString()].ToString() == receipt);
+        }
+
+        private static short Kind(DataRow payment) { return Convert.ToInt16(payment[Globals.Payment.PaymentKindID.ToString()]); }
+        #endregion
+
+        [Fact]
+        public void AddsTwoMembersAndFindsOneBySearch()
+        {
+            Open();
+            AddMember("علی", "رضایی");
+            AddMember("مریم", "احمدی");
+            Assert.Equal(2, Grid("MemberGrid").Rows.Count);
+
+            F<MyTextBox>(Members, "SearchTxt").Text = "مریم";
+            Assert.Equal(1, Grid("MemberGrid").Rows.Count);
+            Assert.Contains("مریم", Grid("MemberGrid").Rows[0].Cells["Name"].Value.ToString());
+        }
+
+        [Fact]
+        public void LeavingARequiredFieldEmptyIsRefused()
+        {
+            Open();
+            bool stayed = false;
+            Do("NewMemberCmd_Click", f =>
+            {
+                F<MyTextBox>(f, "FNameTxt").Text = "علی";
+                F<MyMaskedTextBox>(f, "BirthDateTxt").Text = "13600101";
+                Dialogs.Click(f, "OkCmd_Click");
+                stayed = !f.IsDisposed;
+            });
+            Assert.True(stayed);
+            Assert.Contains("لطفا فیلدها را کامل کنید", Dialogs.Shown);
+            Assert.Equal(0, Grid("MemberGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void EditsAndDeletesAMember()
+        {
+            Open();
+            AddMember("علی", "رضایی");
+            PickMember("علی");
+            string birth = null;
+            Do("EditMemberCmd_Click", f =>
+            {
+                birth = F<MyMaskedTextBox>(f, "BirthDateTxt").Text;
+                F<MyTextBox>(f, "LNameTxt").Text = "کریمی";
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+            Assert.Equal("1360/01/01", birth);
+            Assert.Contains("کریمی", Grid("MemberGrid").Rows[0].Cells["Name"].Value.ToString());
+
+            Dialogs.Click(Members, "DeleteMemberCmd_Click");
+            Assert.Equal(0, Grid("MemberGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void EachMembersFileInAProjectGetsItsTermsAsFuturePayments()
+        {
+            Open();
+            AddMember("علی", "رضایی");
+            AddMember("مریم", "احمدی");
+            foreach (string name in new[] { "علی", "مریم" })
+            {
+                PickMember(name);
+                AddFile(name == "علی" ? "101" : "102");
+                Assert.Equal(1, Grid("DocumentGrid").Rows.Count);
+                DataTable payments = Table("PaymentGrid");
+                Assert.Equal(new[] { 50000000.0, 70000000.0 }, payments.AsEnumerable().Select(r => Convert.ToDouble(r[Globals.Payment.Amount.ToString()])).OrderBy(a => a));
+                Assert.All(payments.AsEnumerable(), r => Assert.Equal((short)Globals.PaymentKinds.FuturePayment, Kind(r)));
+            }
+        }
+
+        [Fact]
+        public void RecordsAReceiptAndACheque()
+        {
+            Open();
+            MemberWithFile();
+            AddPayment("R1", 1000000, false);
+            AddPayment("C1", 2000000, true);
+
+            DataRow receipt = Payment("R1"), cheque = Payment("C1");
+            Assert.Equal((short)Globals.PaymentKinds.Cash, Kind(receipt));
+            Assert.True(Convert.ToBoolean(receipt[Globals.Payment.Passed.ToString()]));
+            Assert.Equal((short)Globals.PaymentKinds.Cheque, Kind(cheque));
+            Assert.False(Convert.ToBoolean(cheque[Globals.Payment.Passed.ToString()]));
+            Assert.Equal(1000000, DataLayer.Instance.GetPersonPaymentForDocument(Convert.ToInt64(receipt[Globals.Payment.PersonID.ToString()]), Convert.ToInt64(receipt[Globals.Payment.DocumentID.ToString()])));
+        }
+
+        [Fact]
+        public void SettlesAFuturePayment()
+        {
+            Open();
+            MemberWithFile();
+            DataGridView grid = Grid("PaymentGrid");
+            Pick(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToDouble(r.Cells["Amount"].Value) == 50000000).Index);
+
+            // The edit command opens a future payment in its own editor, whose pay button settles it.
+            Form editor = null;
+            Do("EditPaymentCmd_Click", f => editor = f);
+            Assert.IsType<AEFuturePaymentForm>(editor);
+            AEFuturePaymentForm future = new AEFuturePaymentForm(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row);
+            Dialogs.OnForm = f =>
+            {
+                F<MyTextBox>(f, "ReceiptNumberTxt").Text = "R9";
+                Dialogs.Click(f, "OkCmd_Click");
+            };
+            Dialogs.Click(future, "PayCmd_Click");
+
+            DataRow paid = Payment("R9");
+            Assert.Equal((short)Globals.PaymentKinds.Cash, Kind(paid));
+            Assert.True(Convert.ToBoolean(paid[Globals.Payment.Passed.ToString()]));
+            Assert.Equal(50000000, Convert.ToDouble(paid[Globals.Payment.Amount.ToString()]));
+            Assert.Single(Table("PaymentGrid").AsEnumerable().Where(r => Kind(r) == (short)Globals.PaymentKinds.FuturePayment));
+        }
+
+        [Fact]
+        public void EditsAndDeletesAPayment()
+        {
+            Open();
+            MemberWithFile();
+            AddPayment("R1", 1000000, false);
+            PickPayment("R1");
+            Form editor = null;
+            Do("EditPaymentCmd_Click", f =>
+            {
+                editor = f;
+                F<MyTextBox>(f, "AmountTxt").Text = "1500000";
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+            Assert.IsType<AEMemberPaymentForm>(editor);
+            Assert.Equal(1500000, Convert.ToDouble(Payment("R1")[Globals.Payment.Amount.ToString()]));
+
+            PickPayment("R1");
+            Dialogs.Click(Members, "DeletePaymentCmd_Click");
+            Assert.DoesNotContain(Table("PaymentGrid").AsEnumerable(), r => r[Globals.Payment.ReceiptNumber.ToString()].ToString() == "R1");
+            Assert.Equal(2, Table("PaymentGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void TransfersAFileAndReturnsIt()
+        {
+            Settings["ShowTransmits"] = true;
+            Open();
+            AddMember("مریم", "احمدی");
+            MemberWithFile("علی");
+            int choices = 0;
+            Do("TransferCmd_Click", f =>
+            {
+                ComboBox to = F<ComboBox>(f, "PersonDDL");
+                choices = to.Items.Count;
+                to.SelectedIndex = 0;
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+            Assert.Equal(1, choices);
+            PickMember("علی");
+            Assert.Equal(0, Grid("DocumentGrid").Rows.Count);
+            Assert.Equal(1, Grid("PersonTransferGrid").Rows.Count);
+
+            PickMember("مریم");
+            Assert.Equal(1, Grid("DocumentGrid").Rows.Count);
+            Assert.Equal(2, Table("PaymentGrid").Rows.Count);
+            Assert.Equal(1, Grid("TransferGrid").Rows.Count);
+            Dialogs.Click(Members, "ReturnCmd_Click");
+            Assert.Equal(0, Grid("DocumentGrid").Rows.Count);
+
+            PickMember("علی");
+            Assert.Equal(1, Grid("DocumentGrid").Rows.Count);
+            Assert.Equal(0, Grid("TransferGrid").Rows.Count);
+            Assert.Equal(2, Table("PaymentGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void FollowsTheMembersViewAndTheProjectFilter()
+        {
+            Open();
+            MemberWithFile("علی");
+            AddFile("102");
+            AddMember("مریم", "احمدی");
+            int byRegister = Grid("MemberGrid").Rows.Count;
+
+            Settings["MembersView"] = "ByPerson";
+            Globals.RefreshMemberDelegate();
+            Assert.Equal(2, Grid("MemberGrid").Rows.Count);
+            Assert.NotEqual(byRegister, Grid("MemberGrid").Rows.Count);
+
+            ComboBox projects = F<ComboBox>(Members, "ProjectDDL");
+            projects.SelectedIndex = 1;
+            Assert.Equal(1, Grid("MemberGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void OpensEachReport()
+        {
+            Settings["AskForScoreDetail"] = false;
+            Open();
+            MemberWithFile();
+            AddPayment("R1", 1000000, false);
+            F<ComboBox>(Members, "ProjectDDL").SelectedIndex = 1;
+            PickMember("علی");
+
+            Dialogs.Click(Members, "DocumentPaymentReportCmd_Click");
+            Dialogs.Click(Members, "PrintSheetCmd_Click");
+            Dialogs.Click(Members, "ScoreReportCmd_Click");
+            Func<Type, string> report = t => F<ReportViewer>(Parent.MdiChildren.Single(c => c.GetType() == t), "reportViewer1").ReportText;
+            Assert.Contains("R1", report(typeof(RPT_MemberPaymentForm)));
+            Assert.Contains("Payed: 1,000,000", report(typeof(TellaRix.Reports.RPT_PrintSheetForm)));
+            Assert.Contains("ProjectName: پروژه یک", report(typeof(RPT_ScoreForm)));
+        }
+    }
+}
