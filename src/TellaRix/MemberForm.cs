@@ -463,7 +463,7 @@ namespace TellaRix
         /// </summary>
         private Panel NewPane(string Caption, DataGridView Grid, params ToolStripItem[] Commands)
         {
-            ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, RightToLeft = RightToLeft.Yes, BackColor = Color.Transparent };
+            ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, RenderMode = ToolStripRenderMode.System, RightToLeft = RightToLeft.Yes };
             strip.Items.Add(new ToolStripLabel(Caption) { Font = new Font("Tahoma", 8.25F, FontStyle.Bold) });
             strip.Items.AddRange(Commands);
             Panel pane = new Panel { Dock = DockStyle.Fill, BackColor = Color.LightGray, Padding = new Padding(1) };
@@ -496,20 +496,20 @@ namespace TellaRix
             ReportCmd.DropDownItems.Add("گزارش پرداخت های پرونده", null, DocumentPaymentReportCmd_Click);
             ReportCmd.DropDownItems.Add("برگه مشخصات عضو", null, PrintSheetCmd_Click);
             ReportCmd.DropDownItems.Add("گزارش امتیاز پروژه", null, ScoreReportCmd_Click);
-            toolStrip1 = new ToolStrip { AutoSize = false, Dock = DockStyle.Right, Width = 70, BackColor = Color.Transparent, Padding = new Padding(0, 10, 1, 0),
+            toolStrip1 = new ToolStrip { AutoSize = false, Dock = DockStyle.Right, Width = 70, Padding = new Padding(0, 10, 1, 0),
                 RenderMode = ToolStripRenderMode.System, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden };
             toolStrip1.Items.AddRange(new ToolStripItem[] { NewMemberCmd, EditMemberCmd, DeleteMemberCmd, ReportCmd });
 
             // FooterPanel: the search box and the project filter
-            SearchTxt = new MyTextBox { Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(447, 8), Size = new Size(167, 20), RightToLeft = RightToLeft.Yes, TabStop = false, Text = "جستجو" };
+            SearchTxt = new MyTextBox { Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(606, 7), Size = new Size(167, 20), RightToLeft = RightToLeft.Yes, TabStop = false, Text = "جستجو" };
             SearchTxt.TextChanged += SearchTxt_TextChanged;
             SearchTxt.GotFocus += SearchTxt_GotFocus;
             SearchTxt.LostFocus += SearchTxt_LostFocus;
-            ProjectDDL = new ComboBox { Anchor = AnchorStyles.Top | AnchorStyles.Right, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(230, 7), Size = new Size(160, 21), RightToLeft = RightToLeft.Yes };
+            ProjectDDL = new ComboBox { Anchor = AnchorStyles.Top | AnchorStyles.Right, DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(390, 7), Size = new Size(160, 21), RightToLeft = RightToLeft.Yes };
             ProjectDDL.SelectedIndexChanged += ProjectDDL_SelectedIndexChanged;
-            FooterPanel = new Panel { Dock = DockStyle.Bottom, Height = 32, BackColor = Color.Transparent };
+            FooterPanel = new Panel { Dock = DockStyle.Bottom, Size = new Size(790, 32), BackColor = Color.Transparent };
             FooterPanel.Controls.AddRange(new Control[] { SearchTxt, ProjectDDL,
-                new Label { Anchor = AnchorStyles.Top | AnchorStyles.Right, AutoSize = true, Location = new Point(395, 11), Text = "پروژه:", RightToLeft = RightToLeft.Yes } });
+                new Label { Anchor = AnchorStyles.Top | AnchorStyles.Right, AutoSize = true, Location = new Point(556, 10), Text = "پروژه:", RightToLeft = RightToLeft.Yes } });
 
             // DetailTable: files and payments above, the file's transfers (and the member's
             // transferred files when ShowTransmits is on) below
@@ -529,7 +529,7 @@ namespace TellaRix
             else
                 DetailTable.SetColumnSpan(transfers, 2);
 
-            MainSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 200 };
+            MainSplit = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, Size = new Size(790, 520), SplitterDistance = 220 };
             MainSplit.Panel1.Controls.Add(NewPane("اعضا", MemberGrid));
             MainSplit.Panel2.Controls.Add(DetailTable);
 
