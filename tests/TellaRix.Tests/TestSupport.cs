@@ -11,7 +11,10 @@ using Xunit;
 
 namespace TellaRix.Tests
 {
-    /// <summary>A fresh database from the schema, where the program looks for it, and nobody logged in.</summary>
+    /// <summary>
+    /// A fresh database from the schema, where the program looks for it (Application.StartupPath:
+    /// under dotnet test, the test host's folder), and nobody logged in.
+    /// </summary>
     public static class TestDb
     {
         public static void Fresh()
@@ -22,7 +25,7 @@ namespace TellaRix.Tests
             using (SqliteConnection con = new SqliteConnection("Data Source=" + db + ";Version=3"))
             {
                 con.Open();
-                using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Path.Combine(Application.StartupPath, "TaavoniCyleria.sql")), con))
+                using (SqliteCommand cmd = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaavoniCyleria.sql")), con))
                     cmd.ExecuteNonQuery();
             }
             Globals.UserCount = 0;
