@@ -31,19 +31,17 @@ namespace TellaRix
         #endregion
 
         /// <summary>
-        /// Persian captions of the result columns; columns whose names end in ID are hidden.
+        /// Persian captions of the result columns shown; the other columns (ids, the person's
+        /// details kept for editing and the sheet) are hidden.
         /// </summary>
         private static readonly Dictionary<string, string> Captions = new Dictionary<string, string>
         {
-            {"RowNumber", "ردیف"}, {"Name", "نام"}, {"FName", "نام"}, {"LName", "نام خانوادگی"}, {"FatherName", "نام پدر"},
-            {"CertNumber", "شماره شناسنامه"}, {"Send", "صادره از"}, {"NCode", "کد ملی"}, {"BirthDate", "تاریخ تولد"},
-            {"Gender", "جنسیت"}, {"Phone", "تلفن"}, {"Mobile", "موبایل"}, {"Address", "آدرس"}, {"WorkPhone", "تلفن محل کار"},
-            {"WorkAddress", "آدرس محل کار"}, {"RegisterNumber", "شماره عضویت"}, {"RegisterNumbers", "شماره های عضویت"},
-            {"DocumentCount", "تعداد پرونده"}, {"Paid", "پرداختی"}, {"Remaining", "مانده"}, {"ProjectName", "پروژه"},
-            {"Area", "متراژ"}, {"Price", "قیمت هر متر"}, {"TotalPrice", "قیمت کل"}, {"Discount", "تخفیف"}, {"Debt", "بدهی"},
-            {"Date", "تاریخ"}, {"Amount", "مبلغ"}, {"ReceiptNumber", "شماره رسید/چک"}, {"PaymentKindName", "نوع"},
-            {"Type", "دریافت"}, {"Passed", "پاس/پرداخت شده"}, {"BankName", "بانک"}, {"Info", "توضیحات"},
-            {"TransferDate", "تاریخ انتقال"}, {"FromPersonName", "از"}, {"ToPersonName", "به"}
+            {"RowNumber", "ردیف"}, {"Name", "نام"}, {"NCode", "کد ملی"}, {"Mobile", "موبایل"}, {"Address", "آدرس"},
+            {"RegisterNumber", "شماره عضویت"}, {"RegisterNumbers", "شماره عضویت"}, {"DocumentCount", "تعداد پرونده"},
+            {"Paid", "پرداختی"}, {"Remaining", "مانده"}, {"ProjectName", "پروژه"}, {"Area", "متراژ"}, {"Price", "قیمت هر متر"},
+            {"TotalPrice", "قیمت کل"}, {"Discount", "تخفیف"}, {"Debt", "بدهی"}, {"Date", "تاریخ"}, {"Amount", "مبلغ"},
+            {"ReceiptNumber", "شماره رسید/چک"}, {"PaymentKindName", "نوع"}, {"Type", "دریافت"}, {"Passed", "پاس/پرداخت شده"},
+            {"BankName", "بانک"}, {"Info", "توضیحات"}, {"TransferDate", "تاریخ انتقال"}, {"FromPersonName", "از"}, {"ToPersonName", "به"}
         };
         private static readonly string[] MoneyColumns = { "Paid", "Remaining", "Price", "TotalPrice", "Discount", "Debt", "Amount" };
 
@@ -91,9 +89,14 @@ namespace TellaRix
 
         private void RefreshMembers()
         {
+            DataRow selected = SelectedRow(MemberGrid);
             MemberTbl = DataLayer.Instance.GetMembers(SelectedProjectID(), Properties.Settings.Default.MembersView);
             Bind(MemberGrid, MemberTbl);
             SearchTxt_TextChanged(null, null);
+            // A new file can move its member to another row, so the member chosen before stays chosen.
+            DataGridViewRow same = selected == null ? null : MemberGrid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => PersonID(((DataRowView)r.DataBoundItem).Row) == PersonID(selected));
+            if (same != null)
+                MemberGrid.CurrentCell = same.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             RefreshDocuments();
         }
 
@@ -141,9 +144,8 @@ namespace TellaRix
             foreach (DataGridViewColumn col in ((DataGridView)sender).Columns)
             {
                 string caption;
-                if (col.Name.EndsWith("ID") || col.Name == Globals.Payment.GDate.ToString())
-                    col.Visible = false;
-                else if (Captions.TryGetValue(col.Name, out caption))
+                col.Visible = Captions.TryGetValue(col.Name, out caption);
+                if (col.Visible)
                     col.HeaderText = caption;
                 if (MoneyColumns.Contains(col.Name))
                     col.DefaultCellStyle.Format = "#,##0";

@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Xunit;
@@ -70,13 +71,35 @@ namespace TellaRix.Tests
             Pick(grid, grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["ReceiptNumber"].Value.ToString() == receipt).Index);
         }
 
-        /// <summary>Clicks a command of the screen; each dialog it opens goes to onForm.</summary>
-        private void Do(string handler, Action<Form> onForm)
+        /// <summary>
+        /// Closes message boxes while Dialogs' timer is busy in OnForm (Mono does not fire a
+        /// timer again while its tick runs), as the one a dialog's OK shows on saving.
+        /// </summary>
+        private static readonly Timer Boxes = new Timer { Interval = 30 };
+        private static readonly FieldInfo BoxText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        static MemberTests()
+        {
+            Boxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Dialogs.Shown.Add((string)BoxText.GetValue(f));
+                    f.DialogResult = Dialogs.Answer;
+                }
+            };
+        }
+
+        /// <summary>Clicks a command of a form; each dialog it opens goes to onForm.</summary>
+        private static void Do(object form, string handler, Action<Form> onForm)
         {
             Dialogs.OnForm = onForm;
-            Dialogs.Click(Members, handler);
-            Dialogs.OnForm = null;
+            Boxes.Start();
+            try { Dialogs.Click(form, handler); }
+            finally { Boxes.Stop(); Dialogs.OnForm = null; }
         }
+
+        private void Do(string handler, Action<Form> onForm) { Do(Members, handler, onForm); }
 
         private void AddMember(string fname, string lname, string birth = "13600101")
         {
@@ -223,12 +246,11 @@ namespace TellaRix.Tests
             Do("EditPaymentCmd_Click", f => editor = f);
             Assert.IsType<AEFuturePaymentForm>(editor);
             AEFuturePaymentForm future = new AEFuturePaymentForm(((DataRowView)grid.SelectedRows[0].DataBoundItem).Row);
-            Dialogs.OnForm = f =>
+            Do(future, "PayCmd_Click", f =>
             {
                 F<MyTextBox>(f, "ReceiptNumberTxt").Text = "R9";
                 Dialogs.Click(f, "OkCmd_Click");
-            };
-            Dialogs.Click(future, "PayCmd_Click");
+            });
 
             DataRow paid = Payment("R9");
             Assert.Equal((short)Globals.PaymentKinds.Cash, Kind(paid));
