@@ -20,10 +20,12 @@ namespace TellaRix
             string[,] Details = {
                 { Globals.Person.Name.ToString(), "پرداخت کننده:", Row[Globals.Person.Name.ToString()].ToString() },
                 { Globals.Document.RegisterNumber.ToString(), "شماره عضویت:", Row[Globals.Document.RegisterNumber.ToString()].ToString() },
+                { Globals.Project.ProjectName.ToString(), "پروژه:", Row[Globals.Project.ProjectName.ToString()].ToString() },
                 { Globals.Payment.Amount.ToString(), "مبلغ:", Convert.ToDouble(Row[Globals.Payment.Amount.ToString()]).ToString("#,##0") },
                 { Globals.Payment.Date.ToString(), "تاریخ:", Row[Globals.Payment.Date.ToString()].ToString() },
                 { Globals.Payment.ReceiptNumber.ToString(), "شماره رسید/چک:", Row[Globals.Payment.ReceiptNumber.ToString()].ToString() },
                 { Globals.Payment.BankName.ToString(), "بانک:", Row[Globals.Payment.BankName.ToString()].ToString() },
+                { Globals.Account.AccountNo.ToString(), "شماره حساب:", Row[Globals.Account.AccountNo.ToString()].ToString() },
                 { Globals.PaymentKind.PaymentKindName.ToString(), "نوع رسید:", Row[Globals.PaymentKind.PaymentKindName.ToString()].ToString() },
                 { Globals.Payment.Type.ToString(), "دریافت/پرداخت:", Convert.ToBoolean(Row[Globals.Payment.Type.ToString()]) ? "دریافت" : "پرداخت" },
                 { Globals.Payment.Info.ToString(), "توضیحات:", Row[Globals.Payment.Info.ToString()].ToString() }
@@ -45,12 +47,12 @@ namespace TellaRix
             // 
             this.panel2.Controls.Add(this.OkCmd);
             this.panel2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
-            this.panel2.Size = new System.Drawing.Size(336, 310);
+            this.panel2.Size = new System.Drawing.Size(336, 364);
             // 
             // OkCmd
             // 
             this.OkCmd.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.OkCmd.Location = new System.Drawing.Point(22, 262);
+            this.OkCmd.Location = new System.Drawing.Point(22, 316);
             this.OkCmd.Name = "OkCmd";
             this.OkCmd.Size = new System.Drawing.Size(75, 35);
             this.OkCmd.TabIndex = 0;
@@ -63,7 +65,7 @@ namespace TellaRix
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.OkCmd;
-            this.ClientSize = new System.Drawing.Size(358, 355);
+            this.ClientSize = new System.Drawing.Size(358, 409);
             this.MaxButton = false;
             this.Name = "ViewReceipt";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -62,7 +62,11 @@ namespace Microsoft.Reporting.WinForms
 
     public class ReportViewer : UserControl
     {
-        private readonly TextBox _Page = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, WordWrap = false, BackColor = System.Drawing.Color.White };
+        private readonly TextBox _Page = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, WordWrap = false, TabStop = false, RightToLeft = RightToLeft.No, BackColor = System.Drawing.Color.White };
+
+        // The left-to-right mark after each bar keeps the cells of a line in column order when
+        // some of them are Persian.
+        private const string Sep = " |\u200E ";
 
         public ReportViewer()
         {
@@ -86,6 +90,7 @@ namespace Microsoft.Reporting.WinForms
         public void RefreshReport()
         {
             StringBuilder sb = new StringBuilder();
+            sb.Append(LocalReport.ReportEmbeddedResource).Append("\r\n\r\n");
             foreach (ReportParameter p in LocalReport.Parameters)
                 sb.Append(p.Name).Append(": ").Append(p.Value).Append("\r\n");
             foreach (ReportDataSource ds in LocalReport.DataSources)
@@ -99,9 +104,9 @@ namespace Microsoft.Reporting.WinForms
                     if (columns == null)
                     {
                         columns = TypeDescriptor.GetProperties(row);
-                        sb.Append(string.Join(" | ", columns.Cast<PropertyDescriptor>().Select(c => c.Name))).Append("\r\n");
+                        sb.Append(string.Join(Sep, columns.Cast<PropertyDescriptor>().Select(c => c.Name))).Append("\r\n");
                     }
-                    sb.Append(string.Join(" | ", columns.Cast<PropertyDescriptor>().Select(c => Convert.ToString(c.GetValue(row))))).Append("\r\n");
+                    sb.Append(string.Join(Sep, columns.Cast<PropertyDescriptor>().Select(c => Convert.ToString(c.GetValue(row))))).Append("\r\n");
                 }
             }
             _Page.Text = sb.ToString();
