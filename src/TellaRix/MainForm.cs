@@ -100,6 +100,16 @@ namespace TellaRix
         }
         #endregion
 
+        /// <summary>
+        /// Under Mono a maximized form that Load disposes (no activation, nobody logged in) is
+        /// shown on after Load and throws; the program then just ends.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            try { base.SetVisibleCore(value); }
+            catch (ObjectDisposedException) when (IsDisposed) { }
+        }
+
         #region Other Events
 
         private void MainForm_Resize(object sender, EventArgs e)
