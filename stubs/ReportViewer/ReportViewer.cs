@@ -1,6 +1,6 @@
 // Stand-in for the report viewer (Microsoft.Reporting.WinForms), a renderer that no registry here
 // serves. It renders no report definition (.rdlc): on RefreshReport it shows on screen the
-// parameters that were set and the rows of each data source, as plain text.
+// report's name, the parameters that were set and the rows of each data source, as plain text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -78,7 +78,7 @@ namespace Microsoft.Reporting.WinForms
         public ZoomMode ZoomMode { get; set; }
         public event ReportPrintEventHandler PrintingBegin;
 
-        /// <summary>The text on screen: the parameters, then each data source's rows.</summary>
+        /// <summary>The text on screen: the report's name, the parameters, then each data source's rows.</summary>
         public string ReportText { get { return _Page.Text; } }
 
         public void Reset()

@@ -46,6 +46,7 @@ namespace TellaRix.Tests
             Pay(20, 15000000, "", true, false, Globals.PaymentKinds.FuturePayment);
             Pay(-50, 25000000, "9001", false, true, Globals.PaymentKinds.Cash);
             Pay(-40, 7000000, "9002", false, false, Globals.PaymentKinds.Cheque);
+            Dialogs.Shown.Clear();
             Globals.MainMDIForm = Parent;
             Globals.AddToTaskBarDelegate = b => { };
             Parent.Show();
