@@ -89,6 +89,8 @@ FROM Transfer t JOIN Document d ON d.DocumentID = t.DocumentID
     LEFT JOIN PersonView tp ON tp.PersonID = t.ToPersonID LEFT JOIN PersonView fp ON fp.PersonID = t.FromPersonID;
 
 -- Saved queries: one per name DataLayer runs; @Name is the OleDbParameter's ParameterName.
+-- DateTime parameters arrive as 'yyyy-MM-dd HH:mm:ss' text (Mono.Data.Sqlite), as GDate is stored,
+-- so date() compares them by day.
 INSERT INTO MSysQueries (Name, SQL) VALUES
 -- users, roles, rights
 ('GetAccessPrivilege', 'SELECT EXISTS (SELECT 1 FROM User u JOIN RoleAccess ra ON ra.RoleID = u.RoleID WHERE u.UserID = @UserID AND ra.SPName = @SPName)'),
