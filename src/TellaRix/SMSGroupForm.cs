@@ -439,11 +439,13 @@ namespace TellaRix
                 // The loop variable is copied so each thread keeps its own batch index; the lambda
                 // would otherwise read n after the loop has moved it on.
                 int copyOfI = n;
-                // Each batch is sent on its own thread, so batches go out concurrently and the
-                // click handler returns without waiting for them.
+                // Each batch is sent on its own thread, and the click handler returns without
+                // waiting for them; the batches take turns, as DataLayer.Instance is not safe to
+                // share between threads.
                 var Thr = new System.Threading.Thread(delegate()
                 {
-                    SendSMSPack(MobileNumsLstLst[copyOfI].ToArray(), SMSIDsLstLst[copyOfI].ToArray(), SMSMSG, SMSGroupID);
+                    lock (MobileNumsLstLst)
+                        SendSMSPack(MobileNumsLstLst[copyOfI].ToArray(), SMSIDsLstLst[copyOfI].ToArray(), SMSMSG, SMSGroupID);
                 });
 
                 Thr.Start();                
