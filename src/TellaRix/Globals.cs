@@ -648,7 +648,12 @@ namespace TellaRix
             if (DGV.SelectedRows.Count > 0)
                 SelectionPosition = DGV.SelectedRows[0].Index;
 
+            // .NET keeps the bound columns that the new table matches; Mono makes new ones, so
+            // their captions and visibility are carried over here.
+            var Columns = DGV.Columns.Cast<DataGridViewColumn>().ToDictionary(C => C.Name, C => new { C.HeaderText, C.Visible });
             DGV.DataSource = Tbl;
+            foreach (DataGridViewColumn C in DGV.Columns)
+                if (Columns.ContainsKey(C.Name)) { C.HeaderText = Columns[C.Name].HeaderText; C.Visible = Columns[C.Name].Visible; }
 
             // Selection is restored only if that row index still exists in the new data.
             if (DGV.Rows.Count > SelectionPosition && SelectionPosition != -1)

@@ -134,6 +134,8 @@ namespace TellaRix
                 TaskButton.Click += new EventHandler(TaskButton_Clicked);
                 Globals.AddToTaskBarDelegate(TaskButton);
                 Activated += MyForm_Activate;
+                // A child that opens maximized is fitted at once, not at the parent's next resize.
+                MyFormResize(null, null);
 
             }
             TitlePanel.MouseDown += MyForm_MouseDown;

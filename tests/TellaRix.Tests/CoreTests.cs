@@ -53,6 +53,31 @@ namespace TellaRix.Tests
             Globals.UserID = 0;
         }
 
+        [Fact]
+        public void GridRefreshKeepsCaptionsHiddenColumnsAndSelection()
+        {
+            System.Data.DataTable tbl = new System.Data.DataTable();
+            tbl.Columns.Add("UserID", typeof(int));
+            tbl.Columns.Add("FName");
+            for (int i = 1; i <= 3; i++) tbl.Rows.Add(i, "n" + i);
+            Form form = new Form();
+            DataGridView grid = new DataGridView { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
+            form.Controls.Add(grid);
+            form.Show();
+            Globals.RefreshDataGridView(grid, tbl);
+            grid.Columns["UserID"].Visible = false;
+            grid.Columns["FName"].HeaderText = "نام";
+            grid.Rows[2].Selected = true;
+
+            Globals.RefreshDataGridView(grid, tbl.Copy());
+            Assert.False(grid.Columns["UserID"].Visible);
+            Assert.Equal("نام", grid.Columns["FName"].HeaderText);
+            Assert.Equal(2, grid.SelectedRows[0].Index);
+            Globals.RefreshDataGridView(grid, null);
+            Assert.Equal(3, grid.Rows.Count);
+            form.Dispose();
+        }
+
         private static bool Typed(MyTextBox box, char c)
         {
             KeyPressEventArgs e = new KeyPressEventArgs(c);
