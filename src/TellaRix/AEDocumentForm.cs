@@ -167,6 +167,10 @@ namespace TellaRix
             long tot = DataLayer.Instance.GetSumOfProjectPaymentsTerm(ProjectID, false);
             // A project with scheduled payments prefills the total with their sum. Without one,
             // only a new file has its total cleared, so an edited file keeps its stored total.
+            // A file priced by area keeps its total of 0, which the price of the file reads as
+            // "priced by area".
+            if (MetrajPriceRadio.Checked)
+                return;
             if (tot > 0)
                 TotalPriceTxt.Text = tot.ToString();
             else if (DocumentID == 0)

@@ -94,9 +94,8 @@ namespace TellaRix
             Bind(MemberGrid, MemberTbl);
             SearchTxt_TextChanged(null, null);
             // A new file can move its member to another row, so the member chosen before stays chosen.
-            DataGridViewRow same = selected == null ? null : MemberGrid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => PersonID(((DataRowView)r.DataBoundItem).Row) == PersonID(selected));
-            if (same != null)
-                MemberGrid.CurrentCell = same.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            if (selected != null)
+                Choose(MemberGrid, Globals.Person.PersonID.ToString(), PersonID(selected));
             RefreshDocuments();
         }
 
@@ -105,6 +104,9 @@ namespace TellaRix
             DataRow member = SelectedRow(MemberGrid);
             DocumentTbl = member == null ? null : DataLayer.Instance.GetPersonDocuments(PersonID(member));
             Bind(DocumentGrid, DocumentTbl);
+            // Listed by register number, a member's row is one of the member's files: that file is chosen.
+            if (member != null && member.Table.Columns.Contains(Globals.Document.DocumentID.ToString()) && !member.IsNull(Globals.Document.DocumentID.ToString()))
+                Choose(DocumentGrid, Globals.Document.DocumentID.ToString(), DocumentID(member));
             if (Properties.Settings.Default.ShowTransmits)
             {
                 PersonTransferTbl = member == null ? null : DataLayer.Instance.GetPersonTransfers(PersonID(member));
@@ -129,14 +131,14 @@ namespace TellaRix
         }
 
         /// <summary>
-        /// A missing table (nothing selected, or no right to read it) empties the grid.
+        /// A missing table (nothing selected, or no right to read it) empties the grid; its
+        /// columns stay, as Mono fails painting a scrolled grid whose columns went away.
         /// </summary>
         private void Bind(DataGridView Grid, DataTable Tbl)
         {
-            if (Tbl == null)
-                Grid.DataSource = null;
-            else
-                Globals.RefreshDataGridView(Grid, Tbl);
+            if (Tbl == null && Grid.DataSource != null)
+                Tbl = ((DataTable)Grid.DataSource).Clone();
+            Globals.RefreshDataGridView(Grid, Tbl);
         }
 
         private void Grid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
@@ -154,6 +156,16 @@ namespace TellaRix
         #endregion
 
         #region Selection
+        /// <summary>
+        /// Makes the first row whose column holds the value the grid's current row.
+        /// </summary>
+        private void Choose(DataGridView Grid, string Column, long Value)
+        {
+            DataGridViewRow row = Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt64(((DataRowView)r.DataBoundItem).Row[Column]) == Value);
+            if (row != null)
+                Grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        }
+
         private DataRow SelectedRow(DataGridView Grid)
         {
             if (Grid.SelectedRows.Count == 0)
@@ -527,7 +539,7 @@ namespace TellaRix
             Panel transfers = NewPane("انتقالات پرونده", TransferGrid, Cmd("بازگشت از انتقال", ReturnCmd_Click));
             DetailTable.Controls.Add(transfers, 0, 1);
             if (Properties.Settings.Default.ShowTransmits)
-                DetailTable.Controls.Add(NewPane("پرونده های واگذار شده", PersonTransferGrid), 1, 1);
+                DetailTable.Controls.Add(NewPane("انتقالات عضو", PersonTransferGrid), 1, 1);
             else
                 DetailTable.SetColumnSpan(transfers, 2);
 
