@@ -16,7 +16,7 @@ namespace TellaRix.Tests
     /// </summary>
     public class MemberTests : IDisposable
     {
-        private readonly Form Parent = new Form { IsMdiContainer = true };
+        private readonly Form Parent = new Form { IsMdiContainer = true, Size = new System.Drawing.Size(1280, 800) };
         private readonly int Project;
         private MemberForm Members;
 
@@ -218,6 +218,27 @@ namespace TellaRix.Tests
         }
 
         [Fact]
+        public void EditingAFilePricedByAreaKeepsItsPrice()
+        {
+            Open();
+            AddMember("علی", "رضایی");
+            PickMember("علی");
+            Do("NewDocumentCmd_Click", f =>
+            {
+                F<MyTextBox>(f, "RegTxt").Text = "101";
+                F<RadioButton>(f, "MetrajPriceRadio").Checked = true;
+                F<MyTextBox>(f, "AreaTxt").Text = "100";
+                F<MyTextBox>(f, "MetrajPriceTxt").Text = "1000000";
+                Dialogs.Click(f, "OkCmd_Click");
+            });
+            // The project's terms (120,000,000) must not become the price of a file priced by area.
+            Do("EditDocumentCmd_Click", f => Dialogs.Click(f, "OkCmd_Click"));
+            DataRow file = Table("DocumentGrid").Rows[0];
+            Assert.Equal(0L, file[Globals.Document.TotalPrice.ToString()]);
+            Assert.Equal(100000000.0, Convert.ToDouble(file[Globals.Document.Debt.ToString()]));
+        }
+
+        [Fact]
         public void RecordsAReceiptAndACheque()
         {
             Open();
@@ -323,6 +344,9 @@ namespace TellaRix.Tests
             AddFile("102");
             AddMember("مریم", "احمدی");
             int byRegister = Grid("MemberGrid").Rows.Count;
+            // Listed by register number, the row of a file chooses that file.
+            Pick(Grid("MemberGrid"), 1);
+            Assert.Equal("102", F<DataGridView>(Members, "DocumentGrid").SelectedRows[0].Cells["RegisterNumber"].Value);
 
             Settings["MembersView"] = "ByPerson";
             Globals.RefreshMemberDelegate();
