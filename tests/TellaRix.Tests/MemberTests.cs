@@ -201,6 +201,28 @@ namespace TellaRix.Tests
         }
 
         [Fact]
+        public void ActionsNeedTheirRights()
+        {
+            // A user whose role may list and add members, and nothing more.
+            int role = DataLayer.Instance.InsertRole("ثبت اعضا");
+            DataLayer.Instance.InsertRoleAccess(role, Globals.StoredProcedures.GetMembers.ToString(), false);
+            DataLayer.Instance.InsertRoleAccess(role, Globals.StoredProcedures.InsertPerson.ToString(), false);
+            Globals.UserID = DataLayer.Instance.InsertUser("حسین", "احمدی", "members", "1", role);
+            Globals.UserCount = 1;
+            Open();
+            AddMember("علی", "رضایی");
+            Assert.Equal(1, Grid("MemberGrid").Rows.Count);
+
+            Form opened = null;
+            Dialogs.OnForm = f => opened = f;
+            Dialogs.Shown.Clear();
+            Dialogs.Click(Members, "EditMemberCmd_Click");
+            Dialogs.Click(Members, "NewDocumentCmd_Click");
+            Assert.Null(opened);
+            Assert.Equal(new[] { "شما به این قسمت دسترسی ندارید", "شما به این قسمت دسترسی ندارید" }, Dialogs.Shown);
+        }
+
+        [Fact]
         public void EachMembersFileInAProjectGetsItsTermsAsFuturePayments()
         {
             Open();
