@@ -35,6 +35,9 @@ namespace TellaRix.Tests
         public void Dispose()
         {
             Dialogs.OnForm = null;
+            // Closed as a user closes them, so they leave the shared resize hook.
+            foreach (Form screen in Parent.MdiChildren)
+                screen.Close();
             Parent.Dispose();
             Settings.Reload();
         }
