@@ -816,13 +816,13 @@ public class DataLayer : DBConnection
     }
 
 
-    public bool DeleteRoleAccess(int RoleID, string SPName)
+    public bool DeleteRoleAccess(int RoleID, string SPName, bool ShowMessage = true)
     {
         ClearMParametersAndSPLists(Globals.StoredProcedures.DeleteRoleAccess);
         MultiListOleDbParameters[0].Add(new OleDbParameter { ParameterName = Globals.RoleAccess.RoleID.ToString(), Value = RoleID });
         MultiListOleDbParameters[0].Add(new OleDbParameter { ParameterName = Globals.RoleAccess.SPName.ToString(), Value = SPName });
 
-        return Convert.ToBoolean(RunCommand(StoredProcedures, MultiListOleDbParameters, true, ResultType.RowAffected));
+        return Convert.ToBoolean(RunCommand(StoredProcedures, MultiListOleDbParameters, ShowMessage, ResultType.RowAffected));
     }
 
 

@@ -269,8 +269,11 @@ namespace TellaRix
             if (this.RoleListView.SelectedItems.Count == 1)
                 index = this.RoleListView.SelectedItems[0].Index;
 
-            // The table is fetched again on every refresh and replaces the one built earlier.
+            // The table is fetched again on every refresh and replaces the one built earlier; the
+            // search filter of the old table is carried over to the new one.
+            string Filter = RoleTbl == null ? "" : RoleTbl.DefaultView.RowFilter;
             RoleTbl = DataLayer.Instance.GetRoles();
+            if (RoleTbl != null) RoleTbl.DefaultView.RowFilter = Filter;
             this.RoleListView.Items.Clear();
             if (RoleTbl != null)
             {
