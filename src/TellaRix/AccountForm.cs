@@ -27,16 +27,6 @@ namespace TellaRix
             this.Disposed += AccountForm_Disposed;
 
             RefreshAccounts();
-            if (AccountGrid.DataSource != null)
-            {
-                AccountGrid.Columns[Globals.Account.AccountID.ToString()].Visible = false;
-                AccountGrid.Columns[Globals.Account.AccountNo.ToString()].HeaderText = "شماره حساب";
-                AccountGrid.Columns[Globals.Account.BankName.ToString()].HeaderText = "بانک";
-                AccountGrid.Columns[Globals.Account.StartAsset.ToString()].HeaderText = "موجودی اولیه";
-                AccountGrid.Columns[Globals.Account.CreateDate.ToString()].HeaderText = "تاریخ ایجاد";
-                AccountGrid.Columns[Globals.Account.TotalAsset.ToString()].HeaderText = "موجودی";
-                AccountGrid.Columns[Globals.Account.OwnerName.ToString()].HeaderText = "نام صاحب حساب";
-            }
         }
 
         private void AccountForm_Disposed(object sender, EventArgs e)
@@ -49,6 +39,17 @@ namespace TellaRix
         {
             AccountTbl = DataLayer.Instance.GetAssetOfAccounts();
             Globals.RefreshDataGridView(AccountGrid, AccountTbl);
+            // A new table makes the grid build its columns again, so they are set up after each load.
+            if (AccountGrid.DataSource != null)
+            {
+                AccountGrid.Columns[Globals.Account.AccountID.ToString()].Visible = false;
+                AccountGrid.Columns[Globals.Account.AccountNo.ToString()].HeaderText = "شماره حساب";
+                AccountGrid.Columns[Globals.Account.BankName.ToString()].HeaderText = "بانک";
+                AccountGrid.Columns[Globals.Account.StartAsset.ToString()].HeaderText = "موجودی اولیه";
+                AccountGrid.Columns[Globals.Account.CreateDate.ToString()].HeaderText = "تاریخ ایجاد";
+                AccountGrid.Columns[Globals.Account.TotalAsset.ToString()].HeaderText = "موجودی";
+                AccountGrid.Columns[Globals.Account.OwnerName.ToString()].HeaderText = "نام صاحب حساب";
+            }
         }
 
         #region on click events
@@ -147,16 +148,15 @@ namespace TellaRix
             this.panel2.Controls.Add(this.FooterPanel);
             this.panel2.Controls.Add(this.toolStrip1);
             this.toolStrip1.AutoSize = false;
-            this.toolStrip1.BackColor = Color.Transparent;
             this.toolStrip1.Dock = DockStyle.Right;
             this.toolStrip1.Padding = new Padding(0, 10, 1, 0);
             this.toolStrip1.RenderMode = ToolStripRenderMode.System;
-            this.toolStrip1.Size = new Size(50, 347);
-            this.toolStrip1.Items.Add(new ToolStripButton("ایجاد", null, NewAccountCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
-            this.toolStrip1.Items.Add(new ToolStripButton("حذف", null, DeleteAccountCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
-            this.toolStrip1.Items.Add(new ToolStripButton("ویرایش", null, EditAccountCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
+            this.toolStrip1.Size = new Size(60, 347);
+            this.toolStrip1.Items.Add(new ToolStripButton("ایجاد", null, NewAccountCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
+            this.toolStrip1.Items.Add(new ToolStripButton("حذف", null, DeleteAccountCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
+            this.toolStrip1.Items.Add(new ToolStripButton("ویرایش", null, EditAccountCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
             this.toolStrip1.Items.Add(new ToolStripSeparator());
-            this.toolStrip1.Items.Add(new ToolStripButton("گردش", null, AccountHistoryCmd_Click) { AutoSize = false, Size = new Size(45, 40), ToolTipText = "گزارش گردش حساب" });
+            this.toolStrip1.Items.Add(new ToolStripButton("گردش", null, AccountHistoryCmd_Click) { AutoSize = false, Size = new Size(55, 30), ToolTipText = "گزارش گردش حساب" });
             this.FooterPanel.BackColor = Color.Transparent;
             this.FooterPanel.Controls.Add(this.SearchTxt);
             this.FooterPanel.Dock = DockStyle.Bottom;

@@ -212,6 +212,9 @@ namespace TellaRix
 
         protected override void Dispose(bool disposing)
         {
+            // Under Mono a dialog disposed while it is shown leaves its owner disabled; a
+            // DialogResult ends the dialog first, as a close does.
+            if (disposing && Modal && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -28,13 +28,6 @@ namespace TellaRix
             Globals.RefreshProjectPaymentsTermDelegate += RefreshTerms;
             this.Disposed += ProjectPaymentsTermForm_Disposed;
             RefreshTerms();
-            if (TermGrid.DataSource != null)
-            {
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectPaymentsTermID.ToString()].Visible = false;
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectID.ToString()].Visible = false;
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.PaymentDate.ToString()].HeaderText = "تاریخ پرداخت";
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.Amount.ToString()].HeaderText = "مبلغ";
-            }
         }
 
         private void ProjectPaymentsTermForm_Disposed(object sender, EventArgs e)
@@ -47,6 +40,14 @@ namespace TellaRix
         {
             TermTbl = DataLayer.Instance.GetProjectPaymentsTerm(_ProjectID);
             Globals.RefreshDataGridView(TermGrid, TermTbl);
+            // A new table makes the grid build its columns again, so they are set up after each load.
+            if (TermGrid.DataSource != null)
+            {
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectPaymentsTermID.ToString()].Visible = false;
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectID.ToString()].Visible = false;
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.PaymentDate.ToString()].HeaderText = "تاریخ پرداخت";
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.Amount.ToString()].HeaderText = "مبلغ";
+            }
         }
 
         #region on click events
@@ -99,14 +100,13 @@ namespace TellaRix
             this.panel2.Controls.Add(this.TermGrid);
             this.panel2.Controls.Add(this.toolStrip1);
             this.toolStrip1.AutoSize = false;
-            this.toolStrip1.BackColor = Color.Transparent;
             this.toolStrip1.Dock = DockStyle.Right;
             this.toolStrip1.Padding = new Padding(0, 10, 1, 0);
             this.toolStrip1.RenderMode = ToolStripRenderMode.System;
-            this.toolStrip1.Size = new Size(50, 300);
-            this.toolStrip1.Items.Add(new ToolStripButton("ایجاد", null, NewTermCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
-            this.toolStrip1.Items.Add(new ToolStripButton("حذف", null, DeleteTermCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
-            this.toolStrip1.Items.Add(new ToolStripButton("ویرایش", null, EditTermCmd_Click) { AutoSize = false, Size = new Size(45, 40) });
+            this.toolStrip1.Size = new Size(60, 300);
+            this.toolStrip1.Items.Add(new ToolStripButton("ایجاد", null, NewTermCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
+            this.toolStrip1.Items.Add(new ToolStripButton("حذف", null, DeleteTermCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
+            this.toolStrip1.Items.Add(new ToolStripButton("ویرایش", null, EditTermCmd_Click) { AutoSize = false, Size = new Size(55, 30) });
             this.TermGrid.AllowUserToAddRows = false;
             this.TermGrid.AllowUserToDeleteRows = false;
             this.TermGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
