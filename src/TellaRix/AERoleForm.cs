@@ -113,7 +113,9 @@ namespace TellaRix
             this.RoleNameTxt.Size = new Size(240, 21);
             this.RoleNameTxt.TabIndex = 0;
             this.RightsList.CheckOnClick = true;
-            this.RightsList.Items.AddRange(Globals.StoredProcedureNames);
+            // One item object per right: two rights share a name, and equal strings would share a check.
+            for (int i = 0; i < Globals.StoredProcedureNames.Length; i++)
+                this.RightsList.Items.Add(new Globals.ComboboxItem { Text = Globals.StoredProcedureNames[i], Value1 = i });
             this.RightsList.Location = new Point(22, 50);
             this.RightsList.Size = new Size(326, 330);
             this.RightsList.TabIndex = 1;
