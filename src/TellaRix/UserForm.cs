@@ -130,7 +130,7 @@ namespace TellaRix
 
         private void EditaccountCmd_Click(object sender, EventArgs e)
         {
-            if (!DataLayer.Instance.GetAccessPrivilege(Globals.StoredProcedures.EditRole, Globals.UserID, true))
+            if (!DataLayer.Instance.GetAccessPrivilege(Globals.StoredProcedures.EditUser, Globals.UserID, true))
                 return;
 
             if (UserGrid.SelectedRows.Count == 0)
