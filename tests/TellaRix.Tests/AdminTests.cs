@@ -34,7 +34,7 @@ namespace TellaRix.Tests
 
         private static void Close()
         {
-            foreach (Form f in Globals.MainMDIForm.MdiChildren) f.Dispose();
+            foreach (Form f in Globals.MainMDIForm.MdiChildren) f.Close();
             Globals.MainMDIForm.Dispose();
             Globals.MainMDIForm = null;
             Globals.UserCount = 0;
@@ -372,6 +372,7 @@ namespace TellaRix.Tests
 
                 // Back up on exit: without asking, a backup lands in the folder; asking, Cancel keeps the program open.
                 Globals.DBUpdatedAndNeedBackUp = true;
+                Globals.ResizeFormDelegate = null;   // no screen is open; a disposed one would be resized
                 MainForm main = new MainForm();
                 MethodInfo closing = typeof(MainForm).GetMethod("MainForm_Closing", BindingFlags.NonPublic | BindingFlags.Instance);
                 closing.Invoke(main, new object[] { main, new FormClosingEventArgs(CloseReason.UserClosing, false) });
