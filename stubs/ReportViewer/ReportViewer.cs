@@ -1,6 +1,6 @@
 // Stand-in for the report viewer (Microsoft.Reporting.WinForms), a renderer that no registry here
 // serves. It renders no report definition (.rdlc): on RefreshReport it shows on screen the
-// parameters that were set and the rows of each data source, as plain text.
+// report's name, the parameters that were set and the rows of each data source, as plain text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,7 +62,11 @@ namespace Microsoft.Reporting.WinForms
 
     public class ReportViewer : UserControl
     {
-        private readonly TextBox _Page = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, WordWrap = false, BackColor = System.Drawing.Color.White };
+        private readonly TextBox _Page = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, WordWrap = false, TabStop = false, RightToLeft = RightToLeft.No, BackColor = System.Drawing.Color.White };
+
+        // The left-to-right mark after each bar keeps the cells of a line in column order when
+        // some of them are Persian.
+        private const string Sep = " |\u200E ";
 
         public ReportViewer()
         {
@@ -74,7 +78,7 @@ namespace Microsoft.Reporting.WinForms
         public ZoomMode ZoomMode { get; set; }
         public event ReportPrintEventHandler PrintingBegin;
 
-        /// <summary>The text on screen: the parameters, then each data source's rows.</summary>
+        /// <summary>The text on screen: the report's name, the parameters, then each data source's rows.</summary>
         public string ReportText { get { return _Page.Text; } }
 
         public void Reset()
@@ -86,6 +90,7 @@ namespace Microsoft.Reporting.WinForms
         public void RefreshReport()
         {
             StringBuilder sb = new StringBuilder();
+            sb.Append(LocalReport.ReportEmbeddedResource).Append("\r\n\r\n");
             foreach (ReportParameter p in LocalReport.Parameters)
                 sb.Append(p.Name).Append(": ").Append(p.Value).Append("\r\n");
             foreach (ReportDataSource ds in LocalReport.DataSources)
@@ -99,9 +104,9 @@ namespace Microsoft.Reporting.WinForms
                     if (columns == null)
                     {
                         columns = TypeDescriptor.GetProperties(row);
-                        sb.Append(string.Join(" | ", columns.Cast<PropertyDescriptor>().Select(c => c.Name))).Append("\r\n");
+                        sb.Append(string.Join(Sep, columns.Cast<PropertyDescriptor>().Select(c => c.Name))).Append("\r\n");
                     }
-                    sb.Append(string.Join(" | ", columns.Cast<PropertyDescriptor>().Select(c => Convert.ToString(c.GetValue(row))))).Append("\r\n");
+                    sb.Append(string.Join(Sep, columns.Cast<PropertyDescriptor>().Select(c => Convert.ToString(c.GetValue(row))))).Append("\r\n");
                 }
             }
             _Page.Text = sb.ToString();
