@@ -27,6 +27,16 @@ namespace TellaRix
             this.Disposed += AccountForm_Disposed;
 
             RefreshAccounts();
+            if (AccountGrid.DataSource != null)
+            {
+                AccountGrid.Columns[Globals.Account.AccountID.ToString()].Visible = false;
+                AccountGrid.Columns[Globals.Account.AccountNo.ToString()].HeaderText = "شماره حساب";
+                AccountGrid.Columns[Globals.Account.BankName.ToString()].HeaderText = "بانک";
+                AccountGrid.Columns[Globals.Account.StartAsset.ToString()].HeaderText = "موجودی اولیه";
+                AccountGrid.Columns[Globals.Account.CreateDate.ToString()].HeaderText = "تاریخ ایجاد";
+                AccountGrid.Columns[Globals.Account.TotalAsset.ToString()].HeaderText = "موجودی";
+                AccountGrid.Columns[Globals.Account.OwnerName.ToString()].HeaderText = "نام صاحب حساب";
+            }
         }
 
         private void AccountForm_Disposed(object sender, EventArgs e)
@@ -39,17 +49,6 @@ namespace TellaRix
         {
             AccountTbl = DataLayer.Instance.GetAssetOfAccounts();
             Globals.RefreshDataGridView(AccountGrid, AccountTbl);
-            // A new table makes the grid build its columns again, so they are set up after each load.
-            if (AccountGrid.DataSource != null)
-            {
-                AccountGrid.Columns[Globals.Account.AccountID.ToString()].Visible = false;
-                AccountGrid.Columns[Globals.Account.AccountNo.ToString()].HeaderText = "شماره حساب";
-                AccountGrid.Columns[Globals.Account.BankName.ToString()].HeaderText = "بانک";
-                AccountGrid.Columns[Globals.Account.StartAsset.ToString()].HeaderText = "موجودی اولیه";
-                AccountGrid.Columns[Globals.Account.CreateDate.ToString()].HeaderText = "تاریخ ایجاد";
-                AccountGrid.Columns[Globals.Account.TotalAsset.ToString()].HeaderText = "موجودی";
-                AccountGrid.Columns[Globals.Account.OwnerName.ToString()].HeaderText = "نام صاحب حساب";
-            }
         }
 
         #region on click events

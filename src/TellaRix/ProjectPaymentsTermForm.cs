@@ -28,6 +28,13 @@ namespace TellaRix
             Globals.RefreshProjectPaymentsTermDelegate += RefreshTerms;
             this.Disposed += ProjectPaymentsTermForm_Disposed;
             RefreshTerms();
+            if (TermGrid.DataSource != null)
+            {
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectPaymentsTermID.ToString()].Visible = false;
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectID.ToString()].Visible = false;
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.PaymentDate.ToString()].HeaderText = "تاریخ پرداخت";
+                TermGrid.Columns[Globals.ProjectPaymentsTerm.Amount.ToString()].HeaderText = "مبلغ";
+            }
         }
 
         private void ProjectPaymentsTermForm_Disposed(object sender, EventArgs e)
@@ -40,14 +47,6 @@ namespace TellaRix
         {
             TermTbl = DataLayer.Instance.GetProjectPaymentsTerm(_ProjectID);
             Globals.RefreshDataGridView(TermGrid, TermTbl);
-            // A new table makes the grid build its columns again, so they are set up after each load.
-            if (TermGrid.DataSource != null)
-            {
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectPaymentsTermID.ToString()].Visible = false;
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.ProjectID.ToString()].Visible = false;
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.PaymentDate.ToString()].HeaderText = "تاریخ پرداخت";
-                TermGrid.Columns[Globals.ProjectPaymentsTerm.Amount.ToString()].HeaderText = "مبلغ";
-            }
         }
 
         #region on click events

@@ -332,10 +332,11 @@ namespace TellaRix.Tests
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             try
             {
+                object key = settings["APIKey"];
                 SettingForm form = new SettingForm();
                 Ok(form, ("BackUpPathTxt", folder), ("ScoreUnitTxt", ""), ("ScorePerDayTxt", "2.5"), ("APIKeyTxt", "key"), ("PhoneNumberTxt", "1000"));
                 Assert.Equal(Incomplete, Dialogs.Shown.Last());
-                Assert.Equal("", settings["APIKey"]);
+                Assert.Equal(key, settings["APIKey"]);
 
                 Dialogs.Field<TextBox>(form, "ScoreUnitTxt").Text = "500000";
                 Dialogs.Field<CheckBox>(form, "BackUpOnExitChk").Checked = true;
