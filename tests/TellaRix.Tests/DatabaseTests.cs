@@ -59,7 +59,7 @@ namespace TellaRix.Tests
 
         private static ChequeReceiptForm OpenChequeReceiptForm()
         {
-            Globals.MainMDIForm = new Form { IsMdiContainer = true };
+            Globals.MainMDIForm = new Form { IsMdiContainer = true, Width = 1200, Height = 800 };
             Globals.AddToTaskBarDelegate = b => { };
             Globals.MainMDIForm.Show();
             ChequeReceiptForm form = new ChequeReceiptForm { MdiParent = Globals.MainMDIForm };

@@ -30,6 +30,16 @@ namespace TellaRix.Tests
             }
             Globals.UserCount = 0;
             Globals.UserID = 0;
+            // Screens an earlier test left open are heard no more.
+            Globals.ResizeFormDelegate = null;
+            Globals.RefreshPaymentDelegate = null;
+            Globals.RefreshMemberDelegate = null;
+            Globals.RefreshProjectDelegate = null;
+            Globals.RefreshDocumentAndTransferDelegate = null;
+            Globals.RefreshSmsGroupDelegate = null;
+            Globals.RefreshRoleDelegate = null;
+            Globals.RefreshUserDelegate = null;
+            Globals.RefreshProjectPaymentsTermDelegate = null;
             Dialogs.Start();
         }
     }
