@@ -130,6 +130,8 @@ namespace TellaRix
             Globals.PaymentKinds kind;
             foreach (DataGridViewRow row in ChequeReceiptGrid.Rows)
             {
+                // Under Mono the rows share their template's style; each gets its own copy here.
+                row.DefaultCellStyle = new DataGridViewCellStyle(ChequeReceiptGrid.RowTemplate.DefaultCellStyle);
                 // The cell value is unboxed straight to short, so the PaymentKindID column must
                 // come back from the data layer as a 16-bit integer or this cast throws.
                 kind = (Globals.PaymentKinds)((short)row.Cells[Globals.Payment.PaymentKindID.ToString()].Value);

@@ -88,6 +88,11 @@ namespace TellaRix.Tests
                 // The last year, every kind: received 2,000,000 + 3,000,000 + 4,000,000 less 500,000 paid out.
                 Assert.Equal(4, grid.Rows.Count);
                 Assert.Equal("8,500,000", total.Text);
+                // An unpassed cheque shows red, a future payment blue, cash keeps the default.
+                Func<short, System.Drawing.Color> colour = k => grid.Rows.Cast<DataGridViewRow>().First(r => (short)r.Cells["PaymentKindID"].Value == k).DefaultCellStyle.BackColor;
+                Assert.Equal(System.Drawing.Color.FromArgb(235, 200, 200), colour(1));
+                Assert.Equal(System.Drawing.Color.FromArgb(200, 200, 245), colour(2));
+                Assert.Equal(System.Drawing.Color.Empty, colour(0));
 
                 Dialogs.Field<RadioButton>(form, "ChequeRadioCmd").Checked = true;
                 Dialogs.Click(form, "RefreshCmd_Click");
