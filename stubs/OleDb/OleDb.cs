@@ -117,8 +117,7 @@ namespace System.Data.OleDb
             else
                 cmd.CommandText = CommandText.Replace("@@IDENTITY", "last_insert_rowid()");
             foreach (OleDbParameter p in Parameters)
-                if (cmd.CommandText.IndexOf("@" + p.ParameterName, StringComparison.OrdinalIgnoreCase) >= 0)
-                    cmd.Parameters.AddWithValue("@" + p.ParameterName, p.Value ?? DBNull.Value);
+                cmd.Parameters.AddWithValue("@" + p.ParameterName, p.Value ?? DBNull.Value);
             return cmd;
         }
 
