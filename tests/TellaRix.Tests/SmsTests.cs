@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -18,6 +19,7 @@ namespace TellaRix.Tests
         private const int Port = 8095, Credit = 1000000, Price = 1000;
         private Process Service;
         private readonly long[] People;
+        private readonly List<Form> Opened = new List<Form>();
 
         public SmsTests()
         {
@@ -31,9 +33,12 @@ namespace TellaRix.Tests
             Dialogs.Shown.Clear();
         }
 
+        /// <summary>A failed test leaves nothing behind: its screens close, its threads end, the service stops.</summary>
         public void Dispose()
         {
+            foreach (Form form in Opened.Where(f => !f.IsDisposed)) form.Close();
             StopService();
+            Threads.Join();
         }
 
         /// <summary>Settings is internal to the program: its Default is reached by reflection.</summary>
@@ -47,9 +52,24 @@ namespace TellaRix.Tests
         {
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmsService/bin/Debug/net48/SmsService.exe"));
             Assert.True(File.Exists(exe), "build the SMS stand-in first: dotnet build stubs/SmsService/SmsService.csproj");
-            Service = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " TESTKEY " + Credit + " " + Price)
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            Service.StandardOutput.ReadLine();   // "listening" once it takes calls
+            Service = new Process { StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " TESTKEY " + Credit + " " + Price)
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true } };
+            // Its output is read to the end, so the service never waits on a full pipe; the first
+            // line says it takes calls, and an end before it means it could not start.
+            string first = null;
+            var said = new System.Threading.ManualResetEventSlim();
+            var errors = new System.Text.StringBuilder();
+            Service.OutputDataReceived += (s, e) => { if (first == null) { first = e.Data ?? "it ended"; said.Set(); } };
+            Service.ErrorDataReceived += (s, e) => { lock (errors) errors.AppendLine(e.Data); };
+            Service.Start();
+            Service.BeginOutputReadLine();
+            Service.BeginErrorReadLine();
+            if (!said.Wait(30000)) first = "nothing in 30 s";
+            if (!first.StartsWith("SmsService listening"))
+            {
+                StopService();
+                lock (errors) Assert.Fail("the SMS stand-in did not start on port " + Port + " (" + first + "): " + errors);
+            }
         }
 
         private void StopService()
@@ -58,10 +78,11 @@ namespace TellaRix.Tests
             Service.WaitForExit();
         }
 
-        private static SMSGroupForm OpenGroups()
+        private SMSGroupForm OpenGroups()
         {
             SMSGroupForm form = new SMSGroupForm();
             form.Show();
+            Opened.Add(form);
             return form;
         }
 
@@ -142,12 +163,8 @@ namespace TellaRix.Tests
             long id = NewGroup(People.Concat(Enumerable.Repeat(People[1], 200)).ToArray());
             SMSGroupForm form = OpenGroups();
             Select(form, id);
-            Dialogs.Click(form, "SendSMSGroupCmd_Click");
-            for (int i = 0; i < 400 && DataLayer.Instance.GetSMSGroupNumbers(id).Rows.Cast<DataRow>().Count(r => !r.IsNull(Globals.SMS.ID.ToString())) < 202; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
+            Threads.Watch(() => Dialogs.Click(form, "SendSMSGroupCmd_Click"));
+            Threads.Join();
 
             Assert.False(Group(id).IsNull(Globals.SMSGroup.SendDate.ToString()));
             DataRow[] sms = DataLayer.Instance.GetSMSGroupNumbers(id).Rows.Cast<DataRow>().ToArray();

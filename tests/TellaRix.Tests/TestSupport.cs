@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -54,7 +55,8 @@ namespace TellaRix.Tests
         public static readonly List<string> Shown = new List<string>();
         public static DialogResult Answer = DialogResult.Yes;
         public static Action<Form> OnForm;
-        private static Timer _Timer;
+        private static System.Windows.Forms.Timer _Timer;
+        private static readonly HashSet<Form> _Answered = new HashSet<Form>();
         private static readonly FieldInfo _Text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public static void Start()
@@ -62,9 +64,10 @@ namespace TellaRix.Tests
             Shown.Clear();
             Answer = DialogResult.Yes;
             OnForm = null;
+            lock (_Answered) _Answered.Clear();
             if (_Timer == null)
             {
-                _Timer = new Timer { Interval = 30 };
+                _Timer = new System.Windows.Forms.Timer { Interval = 30 };
                 _Timer.Tick += Tick;
             }
             _Timer.Start();
@@ -75,16 +78,26 @@ namespace TellaRix.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Visible || !f.Modal) continue;
-                if (f.GetType().Name == "MessageBoxForm")
-                {
-                    Shown.Add((string)_Text.GetValue(f));
-                    f.DialogResult = Answer;
-                }
+                // A form shown on another thread (an SMS batch's message box) is answered once, on its own thread.
+                if (!f.InvokeRequired)
+                    Close(f);
                 else
-                {
-                    OnForm?.Invoke(f);
-                    f.Close();
-                }
+                    lock (_Answered)
+                        if (_Answered.Add(f)) f.BeginInvoke(new Action(() => Close(f)));
+            }
+        }
+
+        private static void Close(Form f)
+        {
+            if (f.GetType().Name == "MessageBoxForm")
+            {
+                lock (Shown) Shown.Add((string)_Text.GetValue(f));
+                f.DialogResult = Answer;
+            }
+            else
+            {
+                OnForm?.Invoke(f);
+                f.Close();
             }
         }
 
@@ -104,6 +117,47 @@ namespace TellaRix.Tests
                 if (f != null) return (T)f.GetValue(form);
             }
             throw new MissingFieldException(form.GetType().Name, name);
+        }
+    }
+
+    /// <summary>
+    /// The threads started inside Watch, and the callbacks they set off, carry its mark while they
+    /// run (the execution context flows to them), so a test can wait for all of them to end.
+    /// </summary>
+    public static class Threads
+    {
+        private static readonly HashSet<Thread> _Running = new HashSet<Thread>();
+        private static readonly AsyncLocal<object> _Mark = new AsyncLocal<object>(e =>
+        {
+            if (!e.ThreadContextChanged) return;
+            lock (_Running)
+                if (e.CurrentValue != null) _Running.Add(Thread.CurrentThread);
+                else _Running.Remove(Thread.CurrentThread);
+        });
+
+        public static void Watch(Action action)
+        {
+            _Mark.Value = _Running;
+            try { action(); }
+            finally { _Mark.Value = null; }
+        }
+
+        /// <summary>
+        /// Waits for the watched threads to end, answering their dialogs; those still running after
+        /// the given time are aborted and the test fails.
+        /// </summary>
+        public static void Join(int seconds = 30)
+        {
+            Thread[] left = null;
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+                lock (_Running)
+                    left = _Running.Where(t => t != Thread.CurrentThread && t.IsAlive).ToArray();
+                if (left.Length == 0) return;
+            }
+            foreach (Thread t in left) t.Abort();
+            Assert.Fail(left.Length + " thread(s) the test started still ran after " + seconds + " s; aborted");
         }
     }
 }
