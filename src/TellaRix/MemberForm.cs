@@ -56,7 +56,7 @@ namespace TellaRix
         {
             Globals.RefreshMemberDelegate += RefreshMembers;
             Globals.RefreshProjectDelegate += RefreshProjects;
-            Globals.RefreshDocumentAndTransferDelegate += RefreshDocuments;
+            Globals.RefreshDocumentAndTransferDelegate += RefreshMembers;
             Globals.RefreshPaymentDelegate += RefreshPayments;
             this.Disposed += new EventHandler(MemberForm_Disposed);
 
@@ -68,7 +68,7 @@ namespace TellaRix
         {
             Globals.RefreshMemberDelegate -= RefreshMembers;
             Globals.RefreshProjectDelegate -= RefreshProjects;
-            Globals.RefreshDocumentAndTransferDelegate -= RefreshDocuments;
+            Globals.RefreshDocumentAndTransferDelegate -= RefreshMembers;
             Globals.RefreshPaymentDelegate -= RefreshPayments;
         }
         #endregion
@@ -87,16 +87,23 @@ namespace TellaRix
             ProjectDDL.SelectedItem = ProjectDDL.Items.Cast<Globals.ComboboxItem>().FirstOrDefault(i => (int)i.Value1 == selected) ?? ProjectDDL.Items[0];
         }
 
+        /// <summary>
+        /// Reloads the members, then chooses again the member and the file chosen before, where
+        /// they still are: listed by register number, that file's row.
+        /// </summary>
         private void RefreshMembers()
         {
-            DataRow selected = SelectedRow(MemberGrid);
+            DataRow member = SelectedRow(MemberGrid), doc = SelectedRow(DocumentGrid);
+            long? person = member == null ? (long?)null : PersonID(member), file = doc == null ? (long?)null : DocumentID(doc);
             MemberTbl = DataLayer.Instance.GetMembers(SelectedProjectID(), Properties.Settings.Default.MembersView);
             Bind(MemberGrid, MemberTbl);
             SearchTxt_TextChanged(null, null);
-            // A new file can move its member to another row, so the member chosen before stays chosen.
-            if (selected != null)
-                Choose(MemberGrid, Globals.Person.PersonID.ToString(), PersonID(selected));
+            if (!(file != null && MemberTbl != null && MemberTbl.Columns.Contains(Globals.Document.DocumentID.ToString())
+                && Choose(MemberGrid, Globals.Document.DocumentID.ToString(), file.Value)) && person != null)
+                Choose(MemberGrid, Globals.Person.PersonID.ToString(), person.Value);
             RefreshDocuments();
+            if (file != null)
+                Choose(DocumentGrid, Globals.Document.DocumentID.ToString(), file.Value);
         }
 
         private void RefreshDocuments()
@@ -157,13 +164,18 @@ namespace TellaRix
 
         #region Selection
         /// <summary>
-        /// Makes the first row whose column holds the value the grid's current row.
+        /// Makes the first row whose column holds the value the grid's current row; false when none does.
         /// </summary>
-        private void Choose(DataGridView Grid, string Column, long Value)
+        private bool Choose(DataGridView Grid, string Column, long Value)
         {
-            DataGridViewRow row = Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToInt64(((DataRowView)r.DataBoundItem).Row[Column]) == Value);
+            DataGridViewRow row = Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r =>
+            {
+                object v = ((DataRowView)r.DataBoundItem).Row[Column];
+                return v != DBNull.Value && Convert.ToInt64(v) == Value;
+            });
             if (row != null)
                 Grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            return row != null;
         }
 
         private DataRow SelectedRow(DataGridView Grid)

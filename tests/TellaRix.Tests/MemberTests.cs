@@ -353,6 +353,9 @@ namespace TellaRix.Tests
             Assert.Equal(2, Table("PaymentGrid").Rows.Count);
             Assert.Equal(1, Grid("TransferGrid").Rows.Count);
             Dialogs.Click(Members, "ReturnCmd_Click");
+            // Listed by register number, the returned file's row stays chosen: it is his again.
+            Assert.Contains("علی", Grid("MemberGrid").SelectedRows[0].Cells["Name"].Value.ToString());
+            PickMember("مریم");
             Assert.Equal(0, Grid("DocumentGrid").Rows.Count);
 
             PickMember("علی");
@@ -381,6 +384,41 @@ namespace TellaRix.Tests
             ComboBox projects = F<ComboBox>(Members, "ProjectDDL");
             projects.SelectedIndex = 1;
             Assert.Equal(1, Grid("MemberGrid").Rows.Count);
+        }
+
+        [Fact]
+        public void AReloadKeepsTheChosenFileAndMember()
+        {
+            Open();
+            MemberWithFile("علی");
+            AddMember("مریم", "احمدی");
+            PickMember("مریم");
+            AddFile("102");
+            AddFile("201");
+            string Chosen(string grid, string column) => Grid(grid).SelectedRows[0].Cells[column].Value.ToString();
+            void PickFile(string grid, string column, string register) =>
+                Pick(Grid(grid), Grid(grid).Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == register).Index);
+
+            // Listed by register number: a receipt on her second file keeps that file, its row and its payments.
+            PickFile("MemberGrid", "RegisterNumbers", "201");
+            AddPayment("R1", 1000000, false);
+            Assert.Equal("201", Chosen("MemberGrid", "RegisterNumbers"));
+            Assert.Equal("201", Chosen("DocumentGrid", "RegisterNumber"));
+            Payment("R1");
+            // An edit of her first file keeps it.
+            PickFile("MemberGrid", "RegisterNumbers", "102");
+            Do("EditDocumentCmd_Click", f => Dialogs.Click(f, "OkCmd_Click"));
+            Assert.Equal("102", Chosen("MemberGrid", "RegisterNumbers"));
+            Assert.Equal("102", Chosen("DocumentGrid", "RegisterNumber"));
+
+            // Listed by person: the member and the file chosen among hers stay chosen.
+            Settings["MembersView"] = "ByPerson";
+            Globals.RefreshMemberDelegate();
+            PickMember("مریم");
+            PickFile("DocumentGrid", "RegisterNumber", "201");
+            Do("EditDocumentCmd_Click", f => Dialogs.Click(f, "OkCmd_Click"));
+            Assert.Contains("مریم", Chosen("MemberGrid", "Name"));
+            Assert.Equal("201", Chosen("DocumentGrid", "RegisterNumber"));
         }
 
         [Fact]
