@@ -160,7 +160,7 @@ namespace TellaRix
             }
             else
             {
-                new AEProjectForm(listTest[0]) { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
+                new AEProjectForm(listTest[0]) { Text = "ویرایش پروژه", StartPosition = FormStartPosition.CenterParent }.ShowDialog();
             }
         }
 

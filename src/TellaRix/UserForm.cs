@@ -180,7 +180,7 @@ namespace TellaRix
                 return;
             }
 
-            new AEUserForm(resultList[0]) { StartPosition = FormStartPosition.CenterParent }.ShowDialog();
+            new AEUserForm(resultList[0]) { Text = "ویرایش کاربر", StartPosition = FormStartPosition.CenterParent }.ShowDialog();
         }
     }
 }
