@@ -144,6 +144,24 @@ namespace TellaRix
             if (_State == FormWindowState.Maximized) MaxCmd.BackgroundImage = imageList1.Images[1];
             else MaxCmd.BackgroundImage = imageList1.Images[0];
             if (!_MaxButton) MaxCmd.Visible = false;
+            // Under Mono a transparent tool strip drawn by the system renderer paints black; the
+            // professional renderer shows its captions. Mono also draws the right-to-left title
+            // from its left end, off a dialog narrower than this form. Windows keeps the designer's look.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                ShowToolStrips(this);
+                TextLbl.TextAlign = ContentAlignment.TopRight;
+            }
+        }
+
+        private static void ShowToolStrips(Control Parent)
+        {
+            foreach (Control c in Parent.Controls)
+            {
+                if (c is ToolStrip strip && strip.BackColor == Color.Transparent && strip.RenderMode == ToolStripRenderMode.System)
+                    strip.RenderMode = ToolStripRenderMode.Professional;
+                ShowToolStrips(c);
+            }
         }
 
 
