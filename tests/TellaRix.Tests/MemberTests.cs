@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Xunit;
@@ -79,17 +78,13 @@ namespace TellaRix.Tests
         /// timer again while its tick runs), as the one a dialog's OK shows on saving.
         /// </summary>
         private static readonly Timer Boxes = new Timer { Interval = 30 };
-        private static readonly FieldInfo BoxText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
         static MemberTests()
         {
             Boxes.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    Dialogs.Shown.Add((string)BoxText.GetValue(f));
-                    f.DialogResult = Dialogs.Answer;
-                }
+                    Dialogs.Close(f);
             };
         }
 

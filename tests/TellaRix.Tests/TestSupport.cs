@@ -87,7 +87,8 @@ namespace TellaRix.Tests
             }
         }
 
-        private static void Close(Form f)
+        /// <summary>Answers a message box (its text goes to Shown) or hands a form to OnForm and closes it.</summary>
+        public static void Close(Form f)
         {
             if (f.GetType().Name == "MessageBoxForm")
             {
