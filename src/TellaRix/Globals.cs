@@ -174,6 +174,7 @@ namespace TellaRix
                 else return false;
             }
             catch { return false; }
+            finally { pingSender.Dispose(); }
         }
 
         /// <summary>

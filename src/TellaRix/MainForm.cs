@@ -92,7 +92,9 @@ namespace TellaRix
                 LF.ShowDialog();
                 // A UserID of 0 after the dialog means no one logged in, so the program ends.
                 if (Globals.UserID == 0)
-                    this.Dispose();
+                {
+                    this.Dispose(); return;
+                }
             }
             // The closing handler is attached only after activation and login succeed, so a window
             // disposed earlier in Load never offers an exit backup.

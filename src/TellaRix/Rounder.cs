@@ -43,8 +43,8 @@ namespace TellaRix
             else
                 pth.AddLine(0, Height, 0, 20);
             pth.CloseFigure();
-            Pen pn = new Pen(Brsh, BWidth);
-            G.DrawPath(pn, pth);
+            using (Pen pn = new Pen(Brsh, BWidth))
+                G.DrawPath(pn, pth);
             return pth;
         }
         /// <summary>
@@ -73,11 +73,13 @@ namespace TellaRix
             pth.AddLine(PageWidth, TabHeight,PageWidth, PageHeight);
             pth.AddLine(PageWidth,PageHeight,0,PageHeight);
             pth.CloseFigure();
-            SolidBrush sb = new SolidBrush(BColor);
-            Pen pn = new Pen(sb, BWidth);
-            G.DrawPath(pn, pth);
+            using (SolidBrush sb = new SolidBrush(BColor))
+            using (Pen pn = new Pen(sb, BWidth))
+                G.DrawPath(pn, pth);
             //نام
-            G.DrawString(Text, new Font(new FontFamily("arial"), 12), Brushes.Black, new Point(PageWidth - Index * TabWidth + 15, 3));
+            using (FontFamily ff = new FontFamily("arial"))
+            using (Font fnt = new Font(ff, 12))
+                G.DrawString(Text, fnt, Brushes.Black, new Point(PageWidth - Index * TabWidth + 15, 3));
 
             return pth;
         }
