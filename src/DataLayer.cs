@@ -713,6 +713,12 @@ public class DataLayer : DBConnection
                     if (!Target.StartsWith(ExtractRoot, StringComparison.OrdinalIgnoreCase))
                         throw new IOException(e.FileName);
                 }
+                // The database is read through once before the live file is deleted, so an archive
+                // without it, or one whose database does not open, leaves the data as it was.
+                ZipEntry DBEntry = zip["TaavoniCyleria.accdb"];
+                if (DBEntry == null)
+                    throw new FileNotFoundException("TaavoniCyleria.accdb");
+                DBEntry.ExtractWithPassword(Stream.Null, "BACKUP_ARCHIVE_PASSWORD");
                 File.Delete(System.IO.Path.Combine(Application.StartupPath, "TaavoniCyleria.accdb"));
                 foreach (ZipEntry e in zip)
                     e.ExtractWithPassword(ExtractDir, zip.ExtractExistingFile, "BACKUP_ARCHIVE_PASSWORD");

@@ -61,10 +61,11 @@ public class MyTextBox : System.Windows.Forms.TextBox
 	    }
         set
         {
-            // Formats digits with separators, for example "1234567" becomes "1,234,567". A
-            // non-numeric value throws, and an empty string is stored as it is.
-            if (_TextMode == TextKind.Price && value != "")
-                base.Text = Convert.ToInt64(value).ToString("#,##0");
+            // Formats digits with separators, for example "1234567" becomes "1,234,567". An
+            // empty string, or text that is not a whole number (pasted), is stored as it is.
+            long Number;
+            if (_TextMode == TextKind.Price && long.TryParse(value, out Number))
+                base.Text = Number.ToString("#,##0");
             else
                 base.Text = value;
         }

@@ -81,6 +81,13 @@ namespace TellaRix
                 MessageBox.Show("لطفا فیلدها را کامل کنید");
                 return;
             }
+            // The start asset must be a whole number that fits a long (pasted text may not be).
+            long StartAsset;
+            if (!long.TryParse(StartAssetTxt.Text, out StartAsset))
+            {
+                MessageBox.Show("عدد وارد شده صحیح نمی باشد");
+                return;
+            }
             #endregion input validation
 
             bool result = false;
@@ -94,12 +101,12 @@ namespace TellaRix
                 string date = pc.GetYear(DateTime.Now).ToString() + "/" + month + "/" + Day;
 
                 // Only a positive return from InsertAccount counts as a successful insert.
-                if (DataLayer.Instance.InsertAccount(AccountNoTxt.Text, BankDDL.Text, Int64.Parse(StartAssetTxt.Text), OwnerNameTxt.Text, date) > 0)
+                if (DataLayer.Instance.InsertAccount(AccountNoTxt.Text, BankDDL.Text, StartAsset, OwnerNameTxt.Text, date) > 0)
                     result = true;
             }
             else
             {                
-                result = DataLayer.Instance.EditAccount(_AccountID, AccountNoTxt.Text, BankDDL.Text, Int64.Parse(StartAssetTxt.Text), OwnerNameTxt.Text);
+                result = DataLayer.Instance.EditAccount(_AccountID, AccountNoTxt.Text, BankDDL.Text, StartAsset, OwnerNameTxt.Text);
             }
 
             #region refresh account

@@ -95,13 +95,23 @@ namespace TellaRix
                 return;
             }
 
+            // Area, prices and discount must be whole numbers that fit their types; pasted text,
+            // a decimal area or an overlong number is refused here rather than at the save.
+            int Area;
+            long MetrajPrice, Discount, TotalPrice;
+            if (!int.TryParse(AreaTxt.Text, out Area) || !long.TryParse(MetrajPriceTxt.Text, out MetrajPrice) || !long.TryParse(DiscountTxt.Text, out Discount) || !long.TryParse(TotalPriceTxt.Text, out TotalPrice))
+            {
+                MessageBox.Show("عدد وارد شده صحیح نمی باشد");
+                return;
+            }
+
             int ProjectID = Convert.ToInt32(((Globals.ComboboxItem)ProjectDDL.SelectedItem).Value1);
 
             bool result = false;
 
             if (DocumentID == 0)
             {
-                long chkResult = DataLayer.Instance.InsertDocument(_PersonID, ProjectID, RegTxt.Text, AddressTxt.Text, int.Parse(AreaTxt.Text), long.Parse(MetrajPriceTxt.Text), long.Parse(DiscountTxt.Text), long.Parse(TotalPriceTxt.Text));
+                long chkResult = DataLayer.Instance.InsertDocument(_PersonID, ProjectID, RegTxt.Text, AddressTxt.Text, Area, MetrajPrice, Discount, TotalPrice);
 
                 // A positive result is passed to every instalment as its document link. On zero or
                 // less, no instalments are written and the dialog stays open.
@@ -125,7 +135,7 @@ namespace TellaRix
                 }
             }
             else
-                result = DataLayer.Instance.EditDocument(DocumentID, ProjectID, RegTxt.Text, AddressTxt.Text, int.Parse(AreaTxt.Text), long.Parse(MetrajPriceTxt.Text), long.Parse(DiscountTxt.Text), long.Parse(TotalPriceTxt.Text));
+                result = DataLayer.Instance.EditDocument(DocumentID, ProjectID, RegTxt.Text, AddressTxt.Text, Area, MetrajPrice, Discount, TotalPrice);
 
             if (result)
             {

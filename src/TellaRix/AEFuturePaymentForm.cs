@@ -78,9 +78,14 @@ namespace TellaRix
             if (!Globals.IsValidPDate(DateTxt.Text,true))
                 return;
 
+            long Amount;
             if (AmountTxt.Text == "")
             {
                 MessageBox.Show("لطفا فیلدها را کامل کنید");
+            }
+            else if (!long.TryParse(AmountTxt.Text, out Amount))
+            {
+                MessageBox.Show("عدد وارد شده صحیح نمی باشد");
             }
             else
             {
@@ -94,12 +99,12 @@ namespace TellaRix
                 if (_FuturePaymentID == 0)
                 {
                     // Insert succeeds only when a positive id comes back.
-                    if (DataLayer.Instance.InsertPayment(ReceiptNo, DateTxt.Text, d, Int64.Parse(AmountTxt.Text),""
+                    if (DataLayer.Instance.InsertPayment(ReceiptNo, DateTxt.Text, d, Amount,""
                         , IsReceived, _ProjectID,InfoTxt.Text.Trim(),_PersonID,_DocumentID,false,Globals.PaymentKinds.FuturePayment,true) > 0)
                         result = true;
                 }
                 else
-                    result = DataLayer.Instance.EditPayment(_FuturePaymentID, ReceiptNo, DateTxt.Text, d, Int64.Parse(AmountTxt.Text), "", IsReceived, _ProjectID, InfoTxt.Text.Trim(),false,Globals.PaymentKinds.FuturePayment);
+                    result = DataLayer.Instance.EditPayment(_FuturePaymentID, ReceiptNo, DateTxt.Text, d, Amount, "", IsReceived, _ProjectID, InfoTxt.Text.Trim(),false,Globals.PaymentKinds.FuturePayment);
                 if (result)
                 {
                     // Lets an open payment list reload before the form closes.

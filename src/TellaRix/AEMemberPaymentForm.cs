@@ -428,6 +428,7 @@ namespace TellaRix
 
             // && binds tighter than ||, so a missing account only blocks saving for a cash
             // receipt; receipt number and amount are always required.
+            long Amount;
             if (ReceiptNumberTxt.Text == "" || AmountTxt.Text == "" || AccountDDL.SelectedIndex == -1 && !ChequeCHB.Checked && PaymentDDL.SelectedItem == ReceiveItem)
             {
                 MessageBox.Show("لطفا فیلدها را کامل کنید");
@@ -435,6 +436,10 @@ namespace TellaRix
             else if (AccountDDL.SelectedIndex == -1 && PassChequeCHB.Checked)
             {
                 MessageBox.Show("لطفا شماره حساب را انتخاب کنید");
+            }
+            else if (!long.TryParse(AmountTxt.Text, out Amount))
+            {
+                MessageBox.Show("عدد وارد شده صحیح نمی باشد");
             }
             else
             {
@@ -450,7 +455,7 @@ namespace TellaRix
                 {
                     // New records are saved as passed unless they are cheques, so an unpassed
                     // cheque can be stored with AccountID 0.
-                    if (DataLayer.Instance.InsertPayment(AccountID, DateTxt.Text, gDate, long.Parse(AmountTxt.Text),
+                    if (DataLayer.Instance.InsertPayment(AccountID, DateTxt.Text, gDate, Amount,
                             ReceiptNumberTxt.Text, type, _ProjectID, InfoTxt.Text.Trim(), _PersonID, _DocumentID, !ChequeCHB.Checked,
                             kind, true) > 0)
                         flag = true;
@@ -462,10 +467,10 @@ namespace TellaRix
                     // other row is saved as passed. The unboxing cast requires the column to hold
                     // an Int16.
                     if ((Int16)_PaymentRow[Globals.Payment.PaymentKindID.ToString()] == 1)
-                        flag = DataLayer.Instance.EditPayment(_PaymentID, AccountID, DateTxt.Text, gDate, long.Parse(AmountTxt.Text),
+                        flag = DataLayer.Instance.EditPayment(_PaymentID, AccountID, DateTxt.Text, gDate, Amount,
                         ReceiptNumberTxt.Text, type, _ProjectID, InfoTxt.Text.Trim(), PassChequeCHB.Checked, kind);
                     else
-                        flag = DataLayer.Instance.EditPayment(_PaymentID, AccountID, DateTxt.Text, gDate, long.Parse(AmountTxt.Text),
+                        flag = DataLayer.Instance.EditPayment(_PaymentID, AccountID, DateTxt.Text, gDate, Amount,
                             ReceiptNumberTxt.Text, type, _ProjectID, InfoTxt.Text.Trim(), true, kind);
                 }
                 if (flag)

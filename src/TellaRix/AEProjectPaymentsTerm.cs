@@ -67,17 +67,19 @@ namespace TellaRix
             if (!Globals.IsValidPDate(DateTxt.Text, true))
                 return;
 
+            long Amount;
             if (AmountTxt.Text == "")
             {
                 MessageBox.Show("لطفا فیلدها را کامل کنید");
             }
+            // Pasted text, or a number too long for a long, is refused rather than thrown on.
+            else if (!long.TryParse(AmountTxt.Text, out Amount))
+            {
+                MessageBox.Show("عدد وارد شده صحیح نمی باشد");
+            }
             else
             {
                 bool Result = false;
-
-                // long.Parse throws on any text that is not a plain integer; the only check before
-                // it is for an empty field.
-                long Amount = long.Parse(AmountTxt.Text);
 
                 if (_ProjectPaymentTermID == 0)
                 {

@@ -122,7 +122,7 @@ namespace TellaRix
                 AccountTbl.DefaultView.RowFilter = "";
             else
             {
-                string searchText = SearchTxt.Text.Replace("'", "''");
+                string searchText = ProjectForm.EscapeLikeValue(SearchTxt.Text);
                 AccountTbl.DefaultView.RowFilter = "AccountNo LIKE '%" + searchText + "%' OR BankName LIKE '%" + searchText + "%' OR OwnerName LIKE '%" + searchText + "%'";
             }
         }

@@ -171,8 +171,9 @@ namespace TellaRix
         private void SearchTxt_TextChanged(object sender, EventArgs e)
         {
             // Single quotes are doubled so a name like O'Neil stays inside the quoted LIKE pattern
-            // of the DataView filter expression.
-            string searchText = SearchTxt.Text.Replace("'", "''");
+            // of the DataView filter expression, and the LIKE wildcards bracketed so they are
+            // matched as typed.
+            string searchText = ProjectForm.EscapeLikeValue(SearchTxt.Text);
             // The placeholder text counts as an empty search, so restoring it on lost focus clears
             // the filter instead of searching for the placeholder word.
             if (SearchTxt.Text == "" || SearchTxt.Text == "جستجو")

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TellaRix.Reports;
 
@@ -432,7 +431,7 @@ namespace TellaRix
             else
             {
                 // Quotes are doubled and the LIKE wildcards bracketed, so the text is matched as typed.
-                string text = Regex.Replace(SearchTxt.Text, @"[\[\]*%]", "[$0]").Replace("'", "''");
+                string text = ProjectForm.EscapeLikeValue(SearchTxt.Text);
                 MemberTbl.DefaultView.RowFilter = string.Join(" OR ", new[] { "Name", "RegisterNumber", "RegisterNumbers", "NCode", "Mobile" }
                     .Where(c => MemberTbl.Columns.Contains(c)).Select(c => "Convert(" + c + ", 'System.String') LIKE '%" + text + "%'"));
             }

@@ -97,6 +97,13 @@ namespace TellaRix
 
         protected void CloseCmd_Click(object sender, EventArgs e)
         {
+            // The close button closes the form, so FormClosing and FormClosed run as on any other
+            // route; FormClosed then comes back here for the cleanup below.
+            if (!(e is FormClosedEventArgs))
+            {
+                Close();
+                return;
+            }
             // Only MDI children registered the resize hook and created a task button in Load, so
             // only they have anything to undo here.
             if (IsMdiChild)

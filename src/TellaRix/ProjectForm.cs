@@ -99,7 +99,7 @@ namespace TellaRix
                 ProjectTbl.DefaultView.RowFilter = "ProjectName LIKE '%" + EscapeLikeValue(SearchTxt.Text) + "%'";
         }
 
-        private static string EscapeLikeValue(string value)
+        internal static string EscapeLikeValue(string value)
         {
             StringBuilder sb = new StringBuilder(value.Length);
             foreach (char c in value)

@@ -171,9 +171,11 @@ namespace TellaRix
 
             try
             {
-                // Every kind-2 row is kept, whatever its Passed flag says.
+                // Kind 2 counts as a future payment only while it has not passed; a passed one is
+                // in the passed table already.
                 NotPassedFuturePaymentsTbl = (from Tbl in _PaymentTbl.AsEnumerable()
-                                              where Tbl.Field<Int16>(Globals.Payment.PaymentKindID.ToString()) == 2
+                                              where Tbl.Field<Int16>(Globals.Payment.PaymentKindID.ToString()) == 2 &
+                                              Tbl.Field<Boolean>(Globals.Payment.Passed.ToString()) == false
                                               select Tbl).CopyToDataTable();
             }
             catch { }

@@ -318,14 +318,17 @@ namespace TellaRix
         /// <summary>
         /// The placeholder text counts as an empty search and clears the filter. Any other text
         /// becomes a LIKE pattern, with single quotes doubled so they cannot end the string literal
-        /// in the filter expression.
+        /// in the filter expression, and the LIKE wildcards bracketed so they are matched as typed.
+        /// With no table loaded (the roles query failed) there is nothing to filter.
         /// </summary>
         private void SearchTxt_TextChanged(object sender, EventArgs e)
         {
+            if (this.RoleTbl == null)
+                return;
             if (this.SearchTxt.Text == "" || this.SearchTxt.Text == "جستجو")
                 this.RoleTbl.DefaultView.RowFilter = "";
             else
-                this.RoleTbl.DefaultView.RowFilter = "RoleName LIKE '%" + this.SearchTxt.Text.Replace("'", "''") + "%'";
+                this.RoleTbl.DefaultView.RowFilter = "RoleName LIKE '%" + ProjectForm.EscapeLikeValue(this.SearchTxt.Text) + "%'";
 
             RefreshRoles();
         }

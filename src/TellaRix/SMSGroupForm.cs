@@ -436,6 +436,10 @@ namespace TellaRix
 
             for (n = 0; n < MobileNumsLstLst.Count; n++)
             {
+                // A batch left empty (the count was a multiple of 200, or no number was valid)
+                // is not sent.
+                if (MobileNumsLstLst[n].Count == 0)
+                    continue;
                 // The loop variable is copied so each thread keeps its own batch index; the lambda
                 // would otherwise read n after the loop has moved it on.
                 int copyOfI = n;
@@ -496,10 +500,11 @@ namespace TellaRix
 
             try
             {
+                // The status image, like the credit label, is set on the UI thread.
                 if (Globals.CheckForInternet())
-                    InternetStatusPicBox.Image = imageList1.Images[0];
+                    this.Invoke(new MethodInvoker(() => InternetStatusPicBox.Image = imageList1.Images[0]));
                 else
-                    InternetStatusPicBox.Image = imageList1.Images[1];
+                    this.Invoke(new MethodInvoker(() => InternetStatusPicBox.Image = imageList1.Images[1]));
 
                 // A failed credit lookup shows the returned message and leaves the flag set, so it
                 // is tried again on the next tick.

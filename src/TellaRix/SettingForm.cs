@@ -57,7 +57,8 @@ namespace TellaRix
         private void SaveCmd_Click(object sender, EventArgs e)
         {
             float ScorePerDay;
-            if (ScoreUnitTxt.Text == "" || !float.TryParse(ScorePerDayTxt.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out ScorePerDay))
+            long ScoreUnit;
+            if (!long.TryParse(ScoreUnitTxt.Text, out ScoreUnit) || !float.TryParse(ScorePerDayTxt.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out ScorePerDay))
             {
                 MessageBox.Show("لطفا فیلدها را کامل کنید");
                 return;
@@ -66,7 +67,7 @@ namespace TellaRix
             Settings.Default.BackUpPath = BackUpPathTxt.Text;
             Settings.Default.BackUpOnExit = BackUpOnExitChk.Checked;
             Settings.Default.AskForBackUpOnExit = AskForBackUpOnExitChk.Checked;
-            Settings.Default.ScoreUnit = long.Parse(ScoreUnitTxt.Text);
+            Settings.Default.ScoreUnit = ScoreUnit;
             Settings.Default.ScorePerDay = ScorePerDay;
             Settings.Default.AskForScoreDetail = AskForScoreDetailChk.Checked;
             Settings.Default.ScoreGrouping = (string)((Globals.ComboboxItem)ScoreGroupingDDL.SelectedItem).Value1;

@@ -121,8 +121,9 @@ namespace TellaRix
             else
             {
                 // Doubling single quotes keeps the user's text inside the RowFilter string
-                // literal. For example, O'Neil becomes O''Neil.
-                string searchText = SearchTxt.Text.Replace("'", "''");
+                // literal. For example, O'Neil becomes O''Neil. The LIKE wildcards * and % and
+                // the bracket are bracketed, so they are matched as typed.
+                string searchText = ProjectForm.EscapeLikeValue(SearchTxt.Text);
                 UserTbl.DefaultView.RowFilter = "FName LIKE '%" + searchText + "%' OR LName LIKE '%" + searchText + "%' OR UserName LIKE '%" + searchText + "%'";
             }
         } 

@@ -18,6 +18,7 @@ namespace TellaRix.Tests
         private const string Done = "عملیات با موفقیت انجام شد";
         private const string Incomplete = "لطفا فیلدها را کامل کنید";
         private const string Denied = "شما به این قسمت دسترسی ندارید";
+        private const string NotANumber = "عدد وارد شده صحیح نمی باشد";
 
         /// <summary>Shows a list screen as an MDI child, as MainForm does; the dialogs its buttons open go to the returned list.</summary>
         private static List<Form> Open(MyForm screen)
@@ -105,6 +106,13 @@ namespace TellaRix.Tests
                 Dialogs.Click(screen, "DeleteProjectCmd_Click");
                 Assert.Equal(new[] { "دماوند" }, Column(grid, "ProjectName"));
                 Assert.Equal(new[] { "دماوند" }, D.GetProjects(false).AsEnumerable().Select(r => r.Field<string>("ProjectName")));
+
+                // The close button closes the screen as any other route does.
+                int closing = 0;
+                screen.FormClosing += (s, e) => closing++;
+                Dialogs.Click(screen, "CloseCmd_Click");
+                Assert.Equal(1, closing);
+                Assert.True(screen.IsDisposed);
             }
             finally
             {
@@ -178,6 +186,9 @@ namespace TellaRix.Tests
                 AEAccountForm add = new AEAccountForm();
                 Ok(add, ("AccountNoTxt", "111-222"), ("BankDDL", "ملت"), ("StartAssetTxt", ""));
                 Assert.Equal(Incomplete, Dialogs.Shown.Last());
+                Ok(add, ("StartAssetTxt", "99999999999999999999"));
+                Assert.Equal(NotANumber, Dialogs.Shown.Last());
+                Assert.False(add.IsDisposed);
                 Ok(add, ("StartAssetTxt", "1000000"), ("OwnerNameTxt", "تعاونی"));
                 Ok(new AEAccountForm(), ("AccountNoTxt", "333-444"), ("BankDDL", "ملی"), ("StartAssetTxt", "250000"));
                 Assert.Equal(new[] { "111-222", "333-444" }, Column(grid, "AccountNo"));
@@ -239,6 +250,8 @@ namespace TellaRix.Tests
 
                 Dialogs.Field<TextBox>(screen, "SearchTxt").Text = "کریم";
                 Assert.Equal(new[] { "mina" }, Column(grid, "UserName"));
+                Dialogs.Field<TextBox>(screen, "SearchTxt").Text = "a*[b";
+                Assert.Empty(grid.Rows);
                 Dialogs.Field<TextBox>(screen, "SearchTxt").Text = "";
 
                 Select(grid, 1);
@@ -432,6 +445,17 @@ namespace TellaRix.Tests
                 Assert.IsType<AEUserForm>(opened.Last());
                 Dialogs.Click(users, "DeleteUserCmd_Click");
                 Assert.Equal(Denied, Dialogs.Shown.Last());
+
+                // The roles screen whose list can no longer be read (its right was taken away) still takes a search.
+                RoleForm roles = new RoleForm { MdiParent = Globals.MainMDIForm };
+                roles.Show();
+                Globals.UserCount = 0;   // an administrator takes it
+                D.DeleteRoleAccess(D.GetRoles().Rows[0].Field<int>("RoleID"), "GetRoles", false);
+                Globals.UserCount = 1;
+                Globals.RefreshRoleDelegate();
+                Assert.Null(Dialogs.Field<DataTable>(roles, "RoleTbl"));
+                Dialogs.Field<TextBox>(roles, "SearchTxt").Text = "مدیر";
+                Assert.Empty(Dialogs.Field<ListView>(roles, "RoleListView").Items);
             }
             finally { Close(); }
         }

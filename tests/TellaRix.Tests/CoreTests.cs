@@ -120,6 +120,13 @@ namespace TellaRix.Tests
             price.Text = "1234567";
             price.TextMode = TextKind.Text;
             Assert.Equal("1,234,567", price.Text);
+
+            // Pasted text that is no number stays as it is when the box is left.
+            price.TextMode = TextKind.Price;
+            price.Text = "";
+            price.Paste("12ab");
+            typeof(MyTextBox).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(price, new object[] { EventArgs.Empty });
+            Assert.Equal("12ab", price.Text);
         }
 
         [Fact]

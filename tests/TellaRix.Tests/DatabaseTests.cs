@@ -111,6 +111,8 @@ namespace TellaRix.Tests
                 Assert.Equal(2, grid.Rows.Count);
                 Dialogs.Field<TextBox>(form, "SearchTxt").Text = "R1";
                 Assert.Equal("علی رضایی", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
+                Dialogs.Field<TextBox>(form, "SearchTxt").Text = "R*[1";
+                Assert.Empty(grid.Rows);
                 Dialogs.Field<TextBox>(form, "SearchTxt").Text = "";
 
                 // An empty date field is refused and leaves the list as it was.
@@ -190,6 +192,17 @@ namespace TellaRix.Tests
             Assert.True(D.DBRestore(bak));
             Assert.Equal(new[] { "پیش از پشتیبان" }, D.GetProjects(false).AsEnumerable().Select(r => r.Field<string>("ProjectName")));
             Assert.True(D.InsertProject("پس از بازگردانی") > 0);
+
+            // An archive without the database restores nothing and keeps the data.
+            string other = Path.Combine(Path.GetDirectoryName(bak), "other.bak");
+            using (ZipFile zip = new ZipFile { Password = "x" })
+            {
+                zip.AddEntry("notes.txt", "x");
+                zip.Save(other);
+            }
+            Assert.False(D.DBRestore(other));
+            Assert.Equal("مشکلی در بازگردانی فایل پشتیبان پیش آمد", Dialogs.Shown.Last());
+            Assert.Equal(2, D.GetProjects(false).Rows.Count);
         }
 
         [Fact]
@@ -326,6 +339,7 @@ namespace TellaRix.Tests
                 "در این حساب پرداخت ثبت شده است و قابل حذف نیست"
             }, Dialogs.Shown);
             Assert.Equal(4, AllPayments().Rows.Count);
+            Assert.Equal(s.MinaFile, D.GetMaxDocumentID());
 
             Assert.True(D.TransferDocument(s.AliFile.ToString(), s.Ali, s.Mina, Globals.GetPDate(Today)));
             Assert.True(D.DeleteDocument(s.AliFile));

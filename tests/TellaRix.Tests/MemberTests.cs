@@ -240,6 +240,7 @@ namespace TellaRix.Tests
         [Fact]
         public void EditingAFilePricedByAreaKeepsItsPrice()
         {
+            DataLayer.Instance.InsertProject("پروژه دو");
             Open();
             AddMember("علی", "رضایی");
             PickMember("علی");
@@ -247,10 +248,16 @@ namespace TellaRix.Tests
             {
                 F<MyTextBox>(f, "RegTxt").Text = "101";
                 F<RadioButton>(f, "MetrajPriceRadio").Checked = true;
-                F<MyTextBox>(f, "AreaTxt").Text = "100";
+                // A project without terms, then back: the total stays 0.
+                F<ComboBox>(f, "ProjectDDL").SelectedIndex = 1;
+                F<ComboBox>(f, "ProjectDDL").SelectedIndex = 0;
+                F<MyTextBox>(f, "AreaTxt").Text = "100.5";
                 F<MyTextBox>(f, "MetrajPriceTxt").Text = "1000000";
                 Dialogs.Click(f, "OkCmd_Click");
+                F<MyTextBox>(f, "AreaTxt").Text = "100";
+                Dialogs.Click(f, "OkCmd_Click");
             });
+            Assert.Contains("عدد وارد شده صحیح نمی باشد", Dialogs.Shown);
             // The project's terms (120,000,000) must not become the price of a file priced by area.
             Do("EditDocumentCmd_Click", f => Dialogs.Click(f, "OkCmd_Click"));
             DataRow file = Table("DocumentGrid").Rows[0];

@@ -95,11 +95,12 @@ namespace TellaRix.Tests
         [Fact]
         public void MemberPaymentReportSplitsPassedUnpassedChequesAndFuturePayments()
         {
+            Pay(-1, 2000000, "1005", true, true, Globals.PaymentKinds.FuturePayment);   // a future payment that has passed
             DataTable payments = DataLayer.Instance.Rpt_DocumentPayment(File);
             RPT_MemberPaymentForm report = Show(new RPT_MemberPaymentForm(payments, "علی رضایی", "101", Project, "100", "10000000", "0", "0"));
 
             Assert.Equal(new[] { "MemberPayment", "NotPassedCheques", "NotPassedFuturePayments" }, Viewer(report).LocalReport.DataSources.Select(s => s.Name));
-            Assert.Equal(new[] { "1001", "1002" }, Column(report, "MemberPayment", "ReceiptNumber"));
+            Assert.Equal(new[] { "1001", "1002", "1005" }, Column(report, "MemberPayment", "ReceiptNumber"));
             Assert.Equal(new[] { "1003", "1004" }, Column(report, "NotPassedCheques", "ReceiptNumber"));
             Assert.Equal(new[] { "5000000", "15000000" }, Column(report, "NotPassedFuturePayments", "Amount"));
             Assert.Equal("پروژه مهر", Parameter(report, "ProjectName"));

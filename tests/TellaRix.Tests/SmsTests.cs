@@ -205,6 +205,18 @@ namespace TellaRix.Tests
             Assert.Equal(2, ids.Length);
             typeof(SMSGroupForm).GetField("CreditNeedUpdate", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
             Assert.Equal((Credit - 2 * Price).ToString("#,##0") + " ریال", Footer(form));
+
+            // A tick comes on a worker thread: the status image is set all the same and the timer goes on.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Dialogs.Field<PictureBox>(form, "InternetStatusPicBox").Image = null;
+                var tick = System.Threading.Tasks.Task.Run(() => typeof(SMSGroupForm).GetMethod("RefreshDetail", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null }));
+                for (DateTime end = DateTime.Now.AddSeconds(30); !tick.IsCompleted && DateTime.Now < end; ) Application.DoEvents();
+                Assert.NotNull(Dialogs.Field<PictureBox>(form, "InternetStatusPicBox").Image);
+                Assert.True(Dialogs.Field<System.Timers.Timer>(form, "TMR").Enabled);
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             form.Close();
 
             // Without the service: online (the ping answers) or offline.
